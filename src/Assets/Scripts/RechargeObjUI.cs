@@ -1,5 +1,4 @@
 using UnityEngine;
-using Spine.Unity;
 using UnityEngine.UI;
 
 public class RechargeObjUI : MonoBehaviour

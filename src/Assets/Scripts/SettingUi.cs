@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Spine.Unity;
 using UnityEngine.UI;
 using System.Text;
 using System.Security.Cryptography;

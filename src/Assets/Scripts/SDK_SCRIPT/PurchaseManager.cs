@@ -29,6 +29,16 @@ public class PurchaseManager : IStoreListener
 
     void Start()
     {
+        //商店的商品注册，-1为钻石或广告购买
+        ConfigurationBuilder builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
+        for (int i = 0; i < ReadXml.RechargeAppleShopID.Length; i++)
+        {
+            if (ReadXml.RechargeAppleShopID[i] != "-1")
+            {
+                builder.AddProduct(ReadXml.RechargeAppleShopID[i], ProductType.Consumable);
+            }
+        }
+        UnityPurchasing.Initialize(this, builder);
     }
 
 
