@@ -65,6 +65,7 @@ public class Session
             case "click":
                 GameObject button = Lookup(words[1]);
                 if (!button.components.OfType<Button>().Any()) return "no button at " + words[1];
+                if (!button.GetComponent<Button>().interactable) return "not interactable: " + words[1];
                 button.GetComponent<Button>().onClick.Invoke();
                 return "";
             case "drag":
@@ -105,6 +106,7 @@ public class Session
             MethodInfo add = typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type);
             component = (Component)add.Invoke(target, null);
         }
+        if (target.components.OfType<Selectable>().Any(b => !b.interactable)) return "not interactable: " + PathOf(target);
         if (target.components.OfType<Toggle>().FirstOrDefault() is Toggle toggle) toggle.isOn = true;
         object[] call = null;
         if (values.Length > 0)
