@@ -204,7 +204,7 @@ public class MainUI : MonoBehaviour
 				}
 				else if (scores[i] == scores[maxIndex])
 				{
-					maxFlags[maxIndex] = 1;
+					maxFlags[i] = 1;
 				}
 			}
 			int maxCount = 0;
