@@ -3694,7 +3694,7 @@ public class UI : MonoBehaviour{
                 int TaskNeedType = ((TaskVaule)PlayerInfo.TaskList[k]).TaskNeedType;
                 if (TaskNeedType == 5)
                 {
-                    ((TaskVaule)PlayerInfo.TaskList[k]).TaskChangeNum((TaskVaule)PlayerInfo.TaskList[k], 1, CombatPowerTemp);
+                    ((TaskVaule)PlayerInfo.TaskList[k]).TaskChangeNum((TaskVaule)PlayerInfo.TaskList[k], 0, CombatPowerTemp);
                 }
 
             }
