@@ -52,7 +52,7 @@ public class EquipButton : MonoBehaviour
                 {
                     for (int j = 0; j < PlayerInfo.PlayerHeroList.Length; j++)
                     {
-                        if (PlayerInfo.PlayerHeroList[j].HeroUID > 0)
+                        if (PlayerInfo.PlayerHeroList[j].HeroUID > -1)
                         {
                             for (int k = 0; k < PlayerInfo.PlayerHeroList[j].EquipListBagID.Length; k++)
                             {

@@ -306,7 +306,7 @@ public class UGUIDrag:MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHa
             }
             for (int i = 0; i < PlayerInfo.PlayerHeroList.Length; i++)
             {
-                if (PlayerInfo.PlayerHeroList[i].HeroUID > 1)
+                if (PlayerInfo.PlayerHeroList[i].HeroUID > -1)
                 {
                     for (int j = 0; j < PlayerInfo.PlayerHeroList[i].EquipListBagID.Length; j++)
                     {
