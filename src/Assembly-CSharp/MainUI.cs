@@ -784,6 +784,8 @@ public class MainUI : MonoBehaviour
 				if (PlayerInfo.PlayerEquipBagList[j].EquipID == -1)
 				{
 					PlayerInfo.PlayerEquipBagList[j] = PlayerInfo.PlayerEquipBagList[j].CreatEquip(equipID, levelID, suitID);
+					PlayerInfo.PlayerEquipBagList[j].EquipUID = PlayerInfo.HeroSumNum;
+					PlayerInfo.HeroSumNum++;
 					break;
 				}
 			}

@@ -25,8 +25,6 @@ public class EquipVaule
         int[] EquipMinVaule = Type == 1 ? ReadXml.EquipATKMinVaule : ReadXml.EquipHPMinVaule;
         int[] EquipMAXVaule = Type == 1 ? ReadXml.EquipATKMAXVaule : ReadXml.EquipHPMAXVaule;
         Equip.EquipID = Level;
-        Equip.EquipUID = PlayerInfo.HeroSumNum;//背包唯一ID，与GetEquip同一计数
-        PlayerInfo.HeroSumNum++;
         Equip.EquipType = Type;
         Equip.EquipLevel = Quality;
         for (int i = 0; i < EquipID.Length; i++)
