@@ -1,0 +1,167 @@
+// Jobs 6-10: team, hero attributes, equipment, skills, levelling up. Every test starts a new game,
+// takes the first hero (少年赵云, Lv1) and redeems code 3212A0 for 关羽 (Lv5); the bag is sorted by
+// level, so 关羽 is the first bag head and 赵云 the second.
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+public class TeamTests
+{
+    const string Team = "Canvas/HeroTeamPanel(Clone)";
+    const string Bag0 = Team + "/HeroListPanel/HeroHeadPanel(Clone)";
+    const string Bag1 = Team + "/HeroListPanel/HeroHeadPanel(Clone)[1]";
+    const string Level = Team + "/HeroLevelBGImage/HeroLevelPanel/HeroHeadPanel(Clone)";
+    const string Item0 = Team + "/EquipBagPanel/EquipListPanel/EquipItemPanel(Clone)";
+    const string Slot0 = Team + "/EquipBGImage/EquipPanel/EquipItemPanel(Clone)";
+
+    static readonly string[] Heroes =
+    {
+        "NewTalkButton.NextTalkButton", "NewTalkButton.NextTalkButton", "NewTalkButton.NextTalkButton",
+        "Canvas/SelectFristHero(Clone)/MaskPanel/HeroHeadPanel(Clone)[1] HeroButton.ExitToggle",
+        "SelectFirstHeroButton.TrueButton",
+        "MainUI.OpenTeamPanel 10", "SettingUi.OpenRedeemCodePanel",
+        "type Canvas/RedeemCodePanel(Clone)/InputField/Text 3212A0", "SettingUi.RedeemCodeTure", "TipsButton.ErrorTrueButton",
+    };
+
+    static readonly string[] Diamonds =
+    {
+        "MainUI.OpenTeamPanel 10", "SettingUi.OpenRedeemCodePanel",
+        "type Canvas/RedeemCodePanel(Clone)/InputField/Text 1657DA", "SettingUi.RedeemCodeTure",
+    };
+
+    static string Run(params string[][] parts) => Play.Run(Play.NewSave(), parts.SelectMany(p => p).ToArray());
+
+    // The numbers ending the lines shown for the path, e.g. "…/ATKText: 攻击：77" gives 77.
+    static int[] Numbers(string screen, string path) => screen.Split('\n').Where(l => l.StartsWith(path + ": "))
+        .Select(l => int.Parse(Regex.Match(l, @"-?\d+\s*$").Value)).ToArray();
+
+    static int Number(string screen, string path) => Numbers(screen, path).Last();
+
+    [Fact]
+    public void HeroesDraggedOntoTeamSlotsJoinTheTeamAndTheMainScreen()
+    {
+        string screen = Run(Heroes, new[]
+        {
+            "MainUI.OpenTeamPanel 1",
+            Bag0 + " HeroButton.ExitToggle", "drag " + Bag0 + " " + Team + "/HeroTeamPanel/HeroHeadPanel(Clone)",
+            Bag1 + " HeroButton.ExitToggle", "drag " + Bag1 + " " + Team + "/HeroTeamPanel/HeroHeadPanel(Clone)[2]",
+            "show " + Team, "TeamButton.RightButton", "show " + Team + "/HeroListPanel/PageText",
+            "TeamButton.LeftButton", "TeamButton.CloseTeamPanel", "show",
+        });
+        Assert.Contains(Team + "/HeroTipsPanel/HeroHeadPanel(Clone)/HeroNameText: 少年赵云", screen);
+        Assert.Contains(Team + "/HeroTipsPanel/ATKTypeText: 群", screen);
+        Assert.Contains(Bag0 + "/TeamStateText: 已上阵", screen);
+        Assert.Contains(Bag1 + "/TeamStateText: 已上阵", screen);
+        Assert.Contains(Team + "/HeroListPanel/PageText: 2/20", screen);
+        Assert.Contains("Canvas/MainButtonPanel/TeamPanel/HeroHeadPanel(Clone)/HeroLevelText: Lv:5", screen);
+        Assert.Contains("Canvas/MainButtonPanel/TeamPanel/HeroHeadPanel(Clone)[2]/HeroLevelText: Lv:1", screen);
+        int power = Number(screen, "Canvas/MainButtonPanel/TeamPanel/CombatPowerText");
+        Assert.Equal(Number(screen, Team + "/TeamBGImage/CombatPowerText"), power);
+        Assert.True(power > 0);
+    }
+
+    [Fact]
+    public void AttributesNeedASelectedHeroThenListTen()
+    {
+        string screen = Run(Heroes, new[]
+        {
+            "MainUI.OpenTeamPanel 4", "show Canvas/ErrorPanel(Clone)", "TipsButton.ErrorTrueButton",
+            "MainUI.OpenTeamPanel 1", Bag0 + " HeroButton.ExitToggle", "MainUI.OpenTeamPanel 4", "show " + Team + "/AttributeBGImage",
+        });
+        Assert.Contains("Canvas/ErrorPanel(Clone)/TipsText: 需要选中一个武将", screen);
+        string list = Team + "/AttributeBGImage/AttributeListPanel/EquipTipsVaulePanel(Clone)";
+        Assert.Contains(list + "/NameText: 暴击率", screen);
+        Assert.Contains(list + "/VauleText: 5", screen);
+        Assert.Contains(list + "[1]/VauleText: 50", screen);
+        Assert.Contains(list + "[9]/NameText: 负面时长", screen);
+    }
+
+    [Fact]
+    public void AnItemDraggedOntoASlotIsWornAndAddsItsValueOnlyThere()
+    {
+        string screen = Run(Heroes, new[]
+        {
+            "MainUI.TestTquip", "MainUI.OpenTeamPanel 1", Bag0 + " HeroButton.ExitToggle", "MainUI.OpenTeamPanel 2",
+            Item0 + " EquipButton.EquipToggle", "show " + Team,
+            "drag " + Item0 + " " + Slot0, "show " + Team,
+            "MainUI.OpenTeamPanel 1", Bag1 + " HeroButton.ExitToggle", "MainUI.OpenTeamPanel 2", "drag " + Item0 + " " + Slot0,
+            "MainUI.OpenTeamPanel 1", Bag0 + " HeroButton.ExitToggle", "MainUI.OpenTeamPanel 2", "show " + Team,
+        });
+        string tips = Team + "/EquipBagPanel/EquipTipsPanel/EquipItemPanel(Clone)";
+        int value = Number(screen, Item0 + "/EquipVaulelText");
+        Assert.Equal(value, Number(screen, tips + "/EquipVaulelText"));
+        Assert.Equal(value, Number(screen, Slot0 + "/EquipVaulelText"));
+        Assert.Contains(Item0 + "/EquipStateText: 关羽", screen);
+        Assert.Contains(Item0 + "/EquipStateText: 少年赵云", screen);
+        int[] atk = Numbers(screen, Team + "/HeroTipsPanel/ATKText"), hp = Numbers(screen, Team + "/HeroTipsPanel/HPText");
+        if (screen.Contains(tips + "/EquipNameText: 生命")) Assert.Equal(hp[0] + value, hp[1]);
+        else Assert.True(atk[1] >= atk[0] + value && hp[1] == hp[0]);
+        // Worn by 赵云 now, the item is gone from 关羽.
+        Assert.Equal((atk[0], hp[0]), (atk[2], hp[2]));
+    }
+
+    [Fact]
+    public void RecyclingNeedsAMarkedItemAndGivesWineForIt()
+    {
+        string screen = Run(Heroes, new[]
+        {
+            "MainUI.TestTquip", "MainUI.OpenTeamPanel 1", Bag1 + " HeroButton.ExitToggle", "MainUI.OpenTeamPanel 2",
+            "show " + Team + "/HeroTipsPanel", "drag " + Item0 + " " + Slot0,
+            "EquipButton.SellEquip", "EquipButton.SellEquip", "show Canvas/ErrorPanel(Clone)", "TipsButton.ErrorTrueButton",
+            "EquipButton.SellEquip", Item0 + " EquipButton.EquipToggle", "EquipButton.SellEquip",
+            "show Canvas/SellEquipPanel(Clone)", "RewardUI.CloseRewardUI",
+            "MainUI.OpenTeamPanel 1", Bag1 + " HeroButton.ExitToggle", "MainUI.OpenTeamPanel 2", "show " + Team,
+        });
+        Assert.Contains("Canvas/ErrorPanel(Clone)/TipsText: 没有选择要回收的装备", screen);
+        int wine = screen.Split('\n').Where(l => l.StartsWith("Canvas/SellEquipPanel(Clone)/") && l.Contains("/NumText: "))
+            .Sum(l => int.Parse(l.Substring(l.LastIndexOf(' ') + 1)));
+        Assert.Equal(5, wine);
+        Assert.Contains(Item0 + "[8]/EquipVaulelText", screen);
+        Assert.DoesNotContain(Item0 + "[9]/EquipVaulelText", screen);
+        // The recycled item was worn by 赵云: he is back to his own ATK and HP.
+        Assert.Equal(Numbers(screen, Team + "/HeroTipsPanel/HPText").First(), Number(screen, Team + "/HeroTipsPanel/HPText"));
+        Assert.Equal(Numbers(screen, Team + "/HeroTipsPanel/ATKText").First(), Number(screen, Team + "/HeroTipsPanel/ATKText"));
+    }
+
+    [Fact]
+    public void ASkillShowsItsTipsAndARerollCostsDiamonds()
+    {
+        string skills = Team + "/EquipBGImage/SkillPanel";
+        string screen = Run(Heroes, new[]
+        {
+            "MainUI.OpenTeamPanel 1", Bag0 + " HeroButton.ExitToggle", "MainUI.OpenTeamPanel 2",
+            skills + "/SkillPanel(Clone)[1] SkillUI.OpenTipsUI", "show Canvas/SkillTips(Clone)", "SkillTipsUI.CloseTipsUI",
+            skills + " SkillUI.ResetSkillButton", "TipsButton.BuyTrueButton", "show Canvas/ErrorPanel(Clone)", "TipsButton.ErrorTrueButton",
+        }, Diamonds, new[]
+        {
+            "MainUI.OpenTeamPanel 1", Bag0 + " HeroButton.ExitToggle", "MainUI.OpenTeamPanel 2",
+            skills + " SkillUI.ResetSkillButton", "show Canvas/BuyPanel(Clone)", "TipsButton.BuyTrueButton", "show",
+        });
+        Assert.Contains("Canvas/SkillTips(Clone)/SkillPanel/SkillName: 勇武", screen);
+        Assert.Contains("Canvas/SkillTips(Clone)/SkillSTRTextPanel/SkillStringText: 被动：攻击力提高10%", screen);
+        Assert.Contains("Canvas/ErrorPanel(Clone)/TipsText: 钻石不足", screen);
+        Assert.Contains("Canvas/BuyPanel(Clone)/TipsText: 是否花费100钻石重置英雄技能，技能数量不会改变", screen);
+        Assert.Contains("Canvas/MainButtonPanel/RmbImage/RmbText: 900", screen);
+        string after = screen.Substring(screen.LastIndexOf("RmbText: 900"));
+        Assert.Contains(skills + "/SkillPanel(Clone)[1]/SkillName: ", after);
+        Assert.DoesNotContain(skills + "/SkillPanel(Clone)[2]/SkillName: ", after);
+    }
+
+    [Fact]
+    public void FeedingAHeroRaisesItsLevelButNotWithATeamMember()
+    {
+        string screen = Run(Heroes, new[]
+        {
+            "MainUI.OpenTeamPanel 1", Bag1 + " HeroButton.ExitToggle", "drag " + Bag1 + " " + Team + "/HeroTeamPanel/HeroHeadPanel(Clone)",
+            "MainUI.OpenTeamPanel 3", "drag " + Bag0 + " " + Level, "drag " + Bag1 + " " + Level + "[1]",
+            "show Canvas/ErrorPanel(Clone)", "TipsButton.ErrorTrueButton",
+            "drag " + Bag1 + " " + Level, "drag " + Bag0 + " " + Level + "[1]", "MainUI.HeroLevelupButton",
+            "show Canvas/ErrorPanel(Clone)", "show " + Team + "/HeroListPanel",
+        });
+        Assert.Contains("Canvas/ErrorPanel(Clone)/TipsText: 该武将在阵上，不可消耗", screen);
+        Assert.Contains("Canvas/ErrorPanel(Clone)/TipsText: 少年赵云升级至：3", screen);
+        string bag = screen.Substring(screen.LastIndexOf("升级至"));
+        Assert.Contains(Bag0 + "/HeroLevelText: Lv:3", bag);
+        Assert.DoesNotContain("关羽", bag);
+    }
+}
