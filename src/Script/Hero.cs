@@ -773,7 +773,7 @@ public class Hero : MonoBehaviour
                 }
             }
         }//野蛮人修正//
-        AtkBattle = (int)(AtkBattle * HeroObj.HeroMonsterATKXIUZHENG);
+        AtkBattle = (int)(AtkBattle * HeroObj.HeroMonsterATKXIUZHENG + (1.0f + HeroObj.HeroResurrection / 10000.0f));
         AtkBattle = (int)(AtkBattle * (1.0f + HeroObj.HeroResurrection / 10000.0f));
         //套装增加 攻击力
         int SuitSum = 0;
