@@ -45,8 +45,10 @@ public class TutorialTests
     [Fact]
     public void FirstHeroIsChosenFromTheCandidatesAndJoinsTheBag()
     {
-        string output = Play.Run(Play.NewSave(), "NewTalkButton.SkipNewTalk", True, Pick + "[2] HeroButton.ExitToggle", True, "MainUI.OpenTeamPanel 1", "show");
+        string output = Play.Run(Play.NewSave(), "NewTalkButton.SkipNewTalk", "show Canvas/SelectFristHero(Clone)", True, Pick + "[2] HeroButton.ExitToggle", True, "MainUI.OpenTeamPanel 1", "show");
         Assert.Contains("not interactable: Canvas/SelectFristHero(Clone)/TrueButton", output);
+        Assert.Contains(Pick + "[2]/HeroNameText: 少年周瑜", output);
+        Assert.DoesNotContain("已上阵", output);
         Assert.Contains(BagHero + "/HeroNameText: 少年周瑜", output);
         Assert.DoesNotContain("SelectFristHero(Clone)/MaskPanel", output);
         Steps(output, "选中武将");

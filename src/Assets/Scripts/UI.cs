@@ -3229,7 +3229,7 @@ public class UI : MonoBehaviour{
             HeadOBJ.HeroState.text = "";
             for (int i = 0; i < PlayerInfo.PlayerTeamList.Length; i++)
             {
-                if (PlayerInfo.PlayerTeamList[i] == HeroObj.HeroUID)
+                if (PlayerInfo.PlayerTeamList[i] != -1 && PlayerInfo.PlayerTeamList[i] == HeroObj.HeroUID)
                 {
                     HeadOBJ.HeroState.text = "已上阵";
                 }
