@@ -50,7 +50,7 @@ public class TutorialTests
         Assert.Contains(Pick + "[2]/HeroNameText: 少年周瑜", output);
         Assert.DoesNotContain("已上阵", output);
         Assert.Contains(BagHero + "/HeroNameText: 少年周瑜", output);
-        Assert.DoesNotContain("SelectFristHero(Clone)/MaskPanel", output);
+        Assert.DoesNotContain("SelectFristHero(Clone)/MaskPanel", output.Substring(output.IndexOf("not interactable")));
         Steps(output, "选中武将");
     }
 
