@@ -693,62 +693,62 @@ public class BattleUI : MonoBehaviour {
             temp7 = PlayerInfo.RandomNum.Random(0, 100000);
             Debug.Log("掉落的值：" + temp7);
             //掉落物品
-            if (temp7 < ReadXml.CombatNudePubL[i] / 5)
+            if (temp7 < ReadXml.CombatNudePubL[temp2] / 5)
             {
                 temp8[0]++;
                 PlayerInfo.PubListNum[0]++;
             }
-            else if (temp7 < ReadXml.CombatNudePubL[i] / 5 * 2)
+            else if (temp7 < ReadXml.CombatNudePubL[temp2] / 5 * 2)
             {
                 temp8[1]++;
                 PlayerInfo.PubListNum[1]++;
             }
-            else if (temp7 < ReadXml.CombatNudePubL[i] / 5 * 3)
+            else if (temp7 < ReadXml.CombatNudePubL[temp2] / 5 * 3)
             {
                 temp8[2]++;
                 PlayerInfo.PubListNum[2]++;
             }
-            else if (temp7 < ReadXml.CombatNudePubL[i] / 5 * 4)
+            else if (temp7 < ReadXml.CombatNudePubL[temp2] / 5 * 4)
             {
                 temp8[3]++;
                 PlayerInfo.PubListNum[3]++;
             }
-            else if (temp7 < ReadXml.CombatNudePubL[i] / 5 * 5)
+            else if (temp7 < ReadXml.CombatNudePubL[temp2] / 5 * 5)
             {
                 temp8[4]++;
                 PlayerInfo.PubListNum[4]++;
             }
-            else if (temp7 < ReadXml.CombatNudePubL[i] + ReadXml.CombatNudePubXL[i] / 5)
+            else if (temp7 < ReadXml.CombatNudePubL[temp2] + ReadXml.CombatNudePubXL[temp2] / 5)
             {
                 temp8[5]++;
                 PlayerInfo.PubListNum[5]++;
             }
-            else if (temp7 < ReadXml.CombatNudePubL[i] + ReadXml.CombatNudePubXL[i] / 5 * 2)
+            else if (temp7 < ReadXml.CombatNudePubL[temp2] + ReadXml.CombatNudePubXL[temp2] / 5 * 2)
             {
                 temp8[6]++;
                 PlayerInfo.PubListNum[6]++;
             }
-            else if (temp7 < ReadXml.CombatNudePubL[i] + ReadXml.CombatNudePubXL[i] / 5 * 3)
+            else if (temp7 < ReadXml.CombatNudePubL[temp2] + ReadXml.CombatNudePubXL[temp2] / 5 * 3)
             {
                 temp8[7]++;
                 PlayerInfo.PubListNum[7]++;
             }
-            else if (temp7 < ReadXml.CombatNudePubL[i] + ReadXml.CombatNudePubXL[i] / 5 * 4)
+            else if (temp7 < ReadXml.CombatNudePubL[temp2] + ReadXml.CombatNudePubXL[temp2] / 5 * 4)
             {
                 temp8[8]++;
                 PlayerInfo.PubListNum[8]++;
             }
-            else if (temp7 < ReadXml.CombatNudePubL[i] + ReadXml.CombatNudePubXL[i] / 5 * 5)
+            else if (temp7 < ReadXml.CombatNudePubL[temp2] + ReadXml.CombatNudePubXL[temp2] / 5 * 5)
             {
                 temp8[9]++;
                 PlayerInfo.PubListNum[9]++;
             }
-            else if (temp7 < ReadXml.CombatNudePubL[i] + ReadXml.CombatNudePubXL[i] + ReadXml.CombatNudePubCL[i])
+            else if (temp7 < ReadXml.CombatNudePubL[temp2] + ReadXml.CombatNudePubXL[temp2] + ReadXml.CombatNudePubCL[temp2])
             {
                 temp8[10]++;
                 PlayerInfo.PubListNum[10]++;
             }
-            else if (temp7 < ReadXml.CombatNudePubL[i] + ReadXml.CombatNudePubXL[i] + ReadXml.CombatNudePubCL[i] + ReadXml.CombatNudePubCXL[i])
+            else if (temp7 < ReadXml.CombatNudePubL[temp2] + ReadXml.CombatNudePubXL[temp2] + ReadXml.CombatNudePubCL[temp2] + ReadXml.CombatNudePubCXL[temp2])
             {
                 temp8[11]++;
                 PlayerInfo.PubListNum[11]++;
