@@ -1,0 +1,92 @@
+// Jobs 11 (combat) and 12 (stamina), played through the start with the tutorial's first hero.
+using System.Linq;
+using Xunit;
+
+public class CombatTests
+{
+    const string Node = "Canvas/CombatNodePanel(Clone)/CombatNodList/CombatButton(Clone)";
+    const string Result = "Canvas/BattlePanel(Clone)/BattleResultCanvas/BattleResultPanel";
+    const string Stamina = "Canvas/MainButtonPanel/TiLiPanel";
+    const string Team = "Canvas/HeroTeamPanel(Clone)/";
+
+    // Tutorial group 1, the first hero, the hero put in the team, the map opened and its tutorial lines read.
+    static readonly string[] HeroInTeam =
+    {
+        "NewTalkButton.NextTalkButton", "NewTalkButton.NextTalkButton", "NewTalkButton.NextTalkButton",
+        "Canvas/SelectFristHero(Clone)/MaskPanel/HeroHeadPanel(Clone) HeroButton.ExitToggle",
+        "SelectFirstHeroButton.TrueButton", "MainUI.OpenTeamPanel 1",
+        Team + "HeroListPanel/HeroHeadPanel(Clone) HeroButton.ExitToggle",
+        "drag " + Team + "HeroListPanel/HeroHeadPanel(Clone) " + Team + "HeroTeamPanel/HeroHeadPanel(Clone)",
+        "TeamButton.CloseTeamPanel", "MainUI.OpenTeamPanel 5", "NewTalkButton.NextTalkButton", "NewTalkButton.NextTalkButton",
+        "NewTalkButton.NextTalkButton", "NewTalkButton.NextTalkButton",
+    };
+
+    static readonly string[] Surrender =
+        { "MainUI.OpenTeamPanel 5", Node + " CombatNudeButton.BattleStart", "BattleButton.touxiangbutton",
+          "TipsButton.BuyTrueButton", "BattleButton.BattleExit" };
+
+    [Fact]
+    public void WinsGiveDropsExpAndTheNextNodeSurrenderLoses()
+    {
+        string save = Play.NewSave();
+        string empty = Play.Run(save, "MainUI.OpenTeamPanel 5", Node + " CombatNudeButton.BattleStart", "show Canvas/ErrorPanel(Clone)");
+        Assert.Contains("TipsText: 当前阵上没有武将", empty);
+        string[] play = new[] { "TipsButton.ErrorTrueButton", "CombatNudeButton.CloseCombatNudePanel" }.Concat(HeroInTeam).Concat(new[]
+        {
+            Node + "[2] CombatNudeButton.BattleStart", Node + " CombatNudeButton.BattleStart", "wait 40", "show " + Result,
+            "BattleButton.BattleExit", "MainUI.OpenTeamPanel 5", Node + " CombatNudeButton.BattleStart",
+            "BattleButton.AotuButton", "show Canvas/BattlePanel(Clone)/UI/AotuButton",
+            "Canvas/BattlePanel(Clone)/UI/HeroHeadList0/GameObject/SkillPanel(Clone)[1] SkillUI.OpenTipsUI",
+        }).Concat(Enumerable.Repeat("show Canvas/HeroBattle(Clone)/SkillTitle", 40)).Concat(new[]
+        {
+            "wait 40", "show " + Result + "/HeroListPanel", "BattleButton.BattleExit", "BattleButton.AotuButton",
+            "MainUI.OpenTeamPanel 5", Node + "[1] CombatNudeButton.BattleStart", "BattleButton.touxiangbutton",
+            "TipsButton.BuyTrueButton", "show " + Result + "/TtleImage", "BattleButton.BattleExit",
+            "MainUI.OpenTeamPanel 7", "show Canvas/TaskPanel(Clone)",
+        }).ToArray();
+        string screen = Play.Run(save, play);
+        Assert.Contains("not interactable: " + Node + "[2]", screen);
+        Assert.Contains("TtleImage/TitleText: 战斗胜利", screen);
+        Assert.Contains("DropListPanel/EquipItemPanel(Clone)/EquipNameText", screen);
+        Assert.Contains("AotuText: 自动", screen);
+        Assert.Contains("SkillTitleImage/SkillName: 少年突刺", screen);
+        Assert.Contains("HeroListPanel/HeroHeadPanel(Clone)/HeroLevelText: Lv:2", screen);
+        Assert.Contains("TtleImage/TitleText: 战斗失败", screen);
+        Assert.Contains("TaskObjPanel(Clone)[2]/TaskRewardButton/TaskRewardText: 领取", screen);
+        string again = Play.Run(save, "MainUI.OpenTeamPanel 5", Node + "[1] CombatNudeButton.BattleStart", "show Canvas/BattlePanel(Clone)/UI");
+        Assert.DoesNotContain("not interactable", again);
+        Assert.Contains("Canvas/BattlePanel(Clone)/UI/BattleTime: ", again);
+    }
+
+    [Fact]
+    public void StaminaRegainsEvery600SecondsRunsOutAndRefillsForDiamonds()
+    {
+        string save = Play.NewSave();
+        var play = new[] { "MainUI.GetTiLi", "show Canvas/ErrorPanel(Clone)", "TipsButton.ErrorTrueButton" }
+            .Concat(HeroInTeam).Concat(Surrender).Concat(new[] { "show " + Stamina, "wait 600", "show " + Stamina })
+            .Concat(Surrender).Concat(new[] { "show " + Stamina })
+            .Concat(Enumerable.Range(0, 9).SelectMany(i => Surrender))
+            .Concat(new[]
+            {
+                "show " + Stamina, "MainUI.OpenTeamPanel 5", Node + " CombatNudeButton.BattleStart", "show Canvas/ErrorPanel(Clone)",
+                "TipsButton.ErrorTrueButton", "CombatNudeButton.CloseCombatNudePanel", "MainUI.GetTiLi", "show Canvas/BuyPanel(Clone)",
+                "TipsButton.BuyTrueButton", "show Canvas/ErrorPanel(Clone)", "TipsButton.ErrorTrueButton",
+                "MainUI.OpenTeamPanel 10", "SettingUi.OpenRedeemCodePanel", "type Canvas/RedeemCodePanel(Clone)/InputField/Text 1657DA",
+                "SettingUi.RedeemCodeTure", "TipsButton.ErrorTrueButton", "MainUI.GetTiLi", "TipsButton.BuyTrueButton",
+                "show Canvas/MainButtonPanel",
+            }).ToArray();
+        string screen = Play.Run(save, play);
+        string[] lines = screen.Split('\n');
+        Assert.Equal("Canvas/ErrorPanel(Clone)/TipsText: 当前体力已经达到上限", lines[0]);
+        Assert.Equal(Stamina + "/jinduImage/tilitext: 9/10", lines[1]);
+        Assert.Equal(Stamina + "/jinduImage/tilitext: 10/10", lines[3]);
+        Assert.Equal(Stamina + "/jinduImage/tilitext: 9/10", lines[4]);
+        Assert.StartsWith(Stamina + "/jinduImage/tilitimetext: 9:5", lines[5]);
+        Assert.Equal(Stamina + "/jinduImage/tilitext: 0/10", lines[6]);
+        Assert.Equal("Canvas/ErrorPanel(Clone)/TipsText: 体力不足", lines[8]);
+        Assert.Equal("Canvas/BuyPanel(Clone)/TipsText: 是否花费100钻石补满体力", lines[9]);
+        Assert.Equal("Canvas/ErrorPanel(Clone)/TipsText: 钻石不足", lines[10]);
+        Assert.Contains("RmbText: 900", screen);
+        Assert.Equal(Stamina + "/jinduImage/tilitext: 10/10", lines.Last(l => l.Contains("tilitext:")));
+    }
+}
