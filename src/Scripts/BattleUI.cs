@@ -519,6 +519,7 @@ public class BattleUI : MonoBehaviour {
                     if (PlayerInfo.LevelList[j] <= temp3)
                     {
                         temp5++;
+                        break;
                     }
                 }
                 int temp4= 1;
