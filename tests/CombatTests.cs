@@ -48,6 +48,9 @@ public class CombatTests
         Assert.Contains("not interactable: " + Node + "[2]", screen);
         Assert.Contains("TtleImage/TitleText: 战斗胜利", screen);
         Assert.Contains("DropListPanel/EquipItemPanel(Clone)/EquipNameText", screen);
+        // Node 0 drops only the first five wines (its row of CombatNude); node 1's row only others.
+        Assert.Contains("DropListPanel/PubItemImage(Clone)", screen);
+        Assert.DoesNotMatch(@"DropListPanel/PubItemImage\(Clone\)\[([5-9]|1[01])\]", screen);
         Assert.Contains("AotuText: 自动", screen);
         Assert.Contains("SkillTitleImage/SkillName: 少年突刺", screen);
         Assert.Contains("HeroListPanel/HeroHeadPanel(Clone)/HeroLevelText: Lv:2", screen);
