@@ -191,15 +191,5 @@ public class Session
         return found;
     }
 
-    public void Frame()
-    {
-        try
-        {
-            Scene.Frame(FrameStep);
-        }
-        catch (TargetInvocationException e)
-        {
-            Console.Error.WriteLine(e.InnerException);
-        }
-    }
+    public void Frame() => Scene.Frame(FrameStep);
 }

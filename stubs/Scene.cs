@@ -46,9 +46,16 @@ namespace UnityEngine
                     foreach (Component c in go.components)
                         if (c is MonoBehaviour mb && mb.enabled) running.Add(mb);
             foreach (MonoBehaviour mb in running)
-                if (!mb.started && mb) mb.CallStart();
+                if (!mb.started && mb) Logged(mb.CallStart);
             foreach (MonoBehaviour mb in running)
-                if (mb && mb.enabled && mb.gameObject.activeInHierarchy) mb.CallUpdate();
+                if (mb && mb.enabled && mb.gameObject.activeInHierarchy) Logged(mb.CallUpdate);
+        }
+
+        // As in Unity, a script's exception is logged and the other scripts still run.
+        static void Logged(System.Action call)
+        {
+            try { call(); }
+            catch (System.Reflection.TargetInvocationException e) { Debug.Log(e.InnerException); }
         }
 
         internal static void Clear() => roots.Clear();
