@@ -57,7 +57,5 @@ namespace UnityEngine
             try { call(); }
             catch (System.Reflection.TargetInvocationException e) { Debug.Log(e.InnerException); }
         }
-
-        internal static void Clear() => roots.Clear();
     }
 }
