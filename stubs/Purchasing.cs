@@ -1,6 +1,6 @@
 // Stand-in for Unity's in-app purchase service (UnityEngine.Purchasing): no store is reached.
 // The store holds the products it was initialised with and answers every purchase unpaid;
-// only a test's own call (Store.Pays) makes it pay.
+// only a test's own call (Store.Pays) makes it pay. An id it does not hold is only logged.
 using System.Collections.Generic;
 
 namespace UnityEngine.Purchasing
@@ -106,7 +106,7 @@ namespace UnityEngine.Purchasing
         public void InitiatePurchase(string productId)
         {
             Product product = products.all.Find(p => p.definition.id == productId);
-            if (product == null) listener.OnPurchaseFailed(new Product(productId), PurchaseFailureReason.ProductUnavailable);
+            if (product == null) Debug.Log("Purchasing: unknown product id " + productId);
             else if (!Pays) listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined);
             else listener.ProcessPurchase(new PurchaseEventArgs(product));
         }

@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 public class ShopTests
@@ -7,12 +9,16 @@ public class ShopTests
     const string Recharge = "Canvas/ShopPanel(Clone)/MaskPanel/RechargePanel/ShopObjPanel(Clone)";
     const string Day = "Canvas/ShopPanel(Clone)/MaskPanel/RechargeDayPanel/ShopObjPanel(Clone)";
     const string Item = "Canvas/ShopPanel2(Clone)/MaskPanel/ShopItemListPanel/ShopObjPanel(Clone)";
+    const string Month = "Canvas/ShopPanel(Clone)/MaskPanel/RechargeMonthPanel/ShopObjPanel(Clone)";
+    const string DayTab = "Canvas/ShopPanel(Clone)/RechargeDayButton ShopButton.ShopToggleButton";
 
-    // The only test that starts the game in-process: the store pays only on a test's own call.
+    // The only test that starts the game in-process: the store pays only on a test's own call. The
+    // month card and daily pack bought are no first purchase after a restart.
     [Fact]
     public void RechargeIsRefusedUnpaidAndGrantsFirstAndNormalRewardsWhenPaid()
     {
-        var session = new Session(Play.NewSave());
+        string save = Play.NewSave();
+        var session = new Session(save);
         try
         {
             session.Run("MainUI.OpenTeamPanel 8");
@@ -23,9 +29,9 @@ public class ShopTests
             Assert.Contains(Error + "充值成功获得120钻石", session.Run("show"));
             session.Run("click " + Recharge + "/RechargeRewardButton");
             session.Run("Canvas/ShopPanel(Clone)/RechargeMonthButton ShopButton.ShopToggleButton");
-            session.Run("click Canvas/ShopPanel(Clone)/MaskPanel/RechargeMonthPanel/ShopObjPanel(Clone)/RechargeRewardButton");
+            session.Run("click " + Month + "/RechargeRewardButton");
             Assert.Contains(Error + "月卡购买成功，获得600钻石", session.Run("show"));
-            session.Run("Canvas/ShopPanel(Clone)/RechargeDayButton ShopButton.ShopToggleButton");
+            session.Run(DayTab);
             session.Run("click " + Day + "/RechargeRewardButton");
             string screen = session.Run("show");
             Assert.Contains(Error + "每日礼包购买成功！", screen);
@@ -39,6 +45,10 @@ public class ShopTests
         {
             UnityEngine.Purchasing.Store.Pays = false;
         }
+        string again = Play.Run(save, "MainUI.OpenTeamPanel 8", "Canvas/ShopPanel(Clone)/RechargeMonthButton ShopButton.ShopToggleButton",
+            "show " + Month, DayTab, "show " + Day);
+        Assert.Contains(Month + "/RechargeState: 获得300钻石，30天内每日领取100钻石", again);
+        Assert.Contains(Day + "/RechargeState: 女儿红*3", again);
     }
 
     [Fact]
@@ -51,22 +61,28 @@ public class ShopTests
             "type Canvas/RedeemCodePanel(Clone)/InputField/Text 1657DA", "SettingUi.RedeemCodeTure",
             "SettingUi.CloseRedeemCodePanel", "SettingUi.CloseSetting",
             "MainUI.OpenTeamPanel 11", "click " + Item + "/RechargeRewardButton", "TipsButton.BuyTrueButton",
-            "click " + Item + "[11]/RechargeRewardButton", "show Canvas/BuyPanel(Clone)", "TipsButton.BuyTrueButton",
-            "Shop.CloseShop", "MainUI.PubButton 0", "show");
+            "click " + Item + "[11]/RechargeRewardButton", "show Canvas/ErrorPanel(Clone)", "show Canvas/BuyPanel(Clone)",
+            "TipsButton.BuyTrueButton", "Shop.CloseShop", "MainUI.PubButton 0", "show");
         Assert.Contains(Error + "钻石不足", screen);
+        Assert.DoesNotContain("充值失败", screen);
         Assert.Contains("Canvas/BuyPanel(Clone)/TipsText: 是否花费200钻石购大彩5个", screen);
         Assert.Contains(Rmb + "780", screen);
         Assert.Contains("Canvas/PubPanel(Clone)/PubListPanel/PubItemImage(Clone)/NumText: 10", screen);
         Assert.Contains("Canvas/PubPanel(Clone)/PubListPanel/PubItemImage(Clone)[11]/NumText: 5", screen);
     }
 
+    // Five ads a day, each paying 10 diamonds; the count is kept after a restart.
     [Fact]
-    public void WatchingAnAdPaysTenDiamonds()
+    public void WatchingAnAdPaysTenDiamondsFiveTimesADay()
     {
-        // The ad item also goes to the store, which refuses its id (-1) after the ad has paid.
-        string screen = Play.Run(Play.NewSave(),
-            "MainUI.OpenTeamPanel 8", "Canvas/ShopPanel(Clone)/RechargeDayButton ShopButton.ShopToggleButton",
-            "click " + Day + "[3]/RechargeRewardButton", "show");
-        Assert.Contains(Rmb + "10", screen);
+        string save = Play.NewSave();
+        string[] watch = { "click " + Day + "[3]/RechargeRewardButton", "show Canvas/ErrorPanel(Clone)", "TipsButton.ErrorTrueButton" };
+        string screen = Play.Run(save, new[] { "MainUI.OpenTeamPanel 8", DayTab }
+            .Concat(Enumerable.Repeat(watch, 6).SelectMany(c => c)).Concat(new[] { "show Canvas/MainButtonPanel/RmbImage" }).ToArray());
+        Assert.Equal(5, Regex.Matches(screen, Regex.Escape(Error + "获得10钻石！")).Count);
+        Assert.Contains("not interactable: " + Day + "[3]/RechargeRewardButton", screen);
+        Assert.Contains(Rmb + "50", screen);
+        string again = Play.Run(save, "MainUI.OpenTeamPanel 8", DayTab, "show " + Day + "[3]/RechargeRewardButton");
+        Assert.Contains(Day + "[3]/RechargeRewardButton/RechargeRewardText: 次数用尽", again);
     }
 }

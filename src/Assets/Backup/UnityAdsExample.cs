@@ -27,6 +27,7 @@ public class UnityAdsExample : MonoBehaviour {
                     PlayerInfo.RechargeDayVauleList[PlayerInfo.BuyID].HeroReward.HeroID,
                     PlayerInfo.RechargeDayVauleList[PlayerInfo.BuyID].EquipReward.EquipID);
                 Debug.Log("发放奖励");//如果完整看了视频则会在debug控制台输出
+                PurchaseManager.AddRechargeDayTime(GetComponent<RechargeObjVaule>().RechargeID);
                 TipsButton.OpenError(18,
                         10, string.Empty);
                 PlayerInfo.SaveGame.SaveButton();

@@ -269,15 +269,15 @@ public class PlayerInfo : MonoBehaviour
         {
             GameUI.TiliTimeText.text = "";
         }
-        if (RechargeOverID.Count > 0)
+        foreach (RechargeVaule[] RechargeList in new RechargeVaule[][] { RechargeVauleList, RechargeMonthVauleList, RechargeDayVauleList })
         {
-            for (int i = 0; i < RechargeVauleList.Length; i++)
+            for (int i = 0; i < RechargeList.Length; i++)
             {
                 for (int j2 = 0; j2 < RechargeOverID.Count; j2++)
                 {
-                    if (RechargeVauleList[i].RechargeID == (int)RechargeOverID[j2])
+                    if (RechargeList[i].RechargeID == (int)RechargeOverID[j2])
                     {
-                        RechargeVauleList[i].RechargeFirstState = 1;
+                        RechargeList[i].RechargeFirstState = 1;
                     }
                 }
             }

@@ -96,33 +96,7 @@ public class PurchaseManager : IStoreListener
                         {
                             PlayerInfo.BuyType = PlayerInfo.RechargeDayVauleList[j].RechargeType;
                             PlayerInfo.BuyID = i;
-                            int State = 0;
-                            for (int j2 = 0; j2 < PlayerInfo.RechargeDayState.Length; j2++)
-                            {
-                                if (PlayerInfo.RechargeDayState[j2] == PlayerInfo.RechargeDayVauleList[j].RechargeID && PlayerInfo.RechargeDayVauleList[j].RechargeType != 5)
-                                {
-                                    PlayerInfo.RechargeDayTime[j2]++;
-                                    Debug.Log(PlayerInfo.RechargeDayState[j2] + "每日礼包增加一天");
-                                    State = 1;
-                                }
-                            }
-                            if (State == 0)
-                            {
-                                for (int j2 = 0; j2 < PlayerInfo.RechargeDayState.Length; j2++)
-                                {
-                                    if (PlayerInfo.RechargeDayState[j2] == 0)
-                                    {
-                                        PlayerInfo.RechargeDayState[j2] = PlayerInfo.RechargeDayVauleList[j].RechargeID;
-                                        if (PlayerInfo.RechargeDayVauleList[j].RechargeType != 5)
-                                        {
-                                            PlayerInfo.RechargeDayTime[j2]++;
-                                            Debug.Log(PlayerInfo.RechargeDayState[j2] + "每日礼包增加一天");
-                                            State = 1;
-                                        }
-                                        break;
-                                    }
-                                }
-                            }
+                            AddRechargeDayTime(PlayerInfo.RechargeDayVauleList[j].RechargeID);
                             if (PlayerInfo.RechargeDayVauleList[j].RechargeFirstState == 0)
                             {
                                 PlayerInfo.RechargeDayVauleList[j].RechargeFirstState = 1;
@@ -194,6 +168,33 @@ public class PurchaseManager : IStoreListener
             return PurchaseProcessingResult.Complete;
         }
         return PurchaseProcessingResult.Complete;
+    }
+    //每日商品（礼包、广告）记一次
+    public static void AddRechargeDayTime(int RechargeID)
+    {
+        int State = 0;
+        for (int j2 = 0; j2 < PlayerInfo.RechargeDayState.Length; j2++)
+        {
+            if (PlayerInfo.RechargeDayState[j2] == RechargeID)
+            {
+                PlayerInfo.RechargeDayTime[j2]++;
+                Debug.Log(PlayerInfo.RechargeDayState[j2] + "每日礼包增加一天");
+                State = 1;
+            }
+        }
+        if (State == 0)
+        {
+            for (int j2 = 0; j2 < PlayerInfo.RechargeDayState.Length; j2++)
+            {
+                if (PlayerInfo.RechargeDayState[j2] == 0)
+                {
+                    PlayerInfo.RechargeDayState[j2] = RechargeID;
+                    PlayerInfo.RechargeDayTime[j2]++;
+                    Debug.Log(PlayerInfo.RechargeDayState[j2] + "每日礼包增加一天");
+                    break;
+                }
+            }
+        }
     }
     public void OnPurchaseFailed(Product item, PurchaseFailureReason r)
     { //ios
