@@ -32,9 +32,6 @@ public class TaskVaule : MonoBehaviour
         TaskVaule TaskVauleObj = new TaskVaule();
         TaskVauleObj.TaskID = TaskID;//任务ID
 
-        TaskVauleObj.HeroReward = new Hero();//初始化人物奖励
-        TaskVauleObj.EquipReward = new EquipVaule();//初始化装备奖励
-
         for (int i = 0; i < ReadXml.TaskID.Length; i++)//筛选出当前ID的任务
         {
             if (TaskID == ReadXml.TaskID[i])//如果ID==当前任务ID
@@ -50,6 +47,22 @@ public class TaskVaule : MonoBehaviour
                 TaskVauleObj.TaskString2 = ReadXml.TaskString2[i];
             }
         }
+        ResetTaskReward(TaskVauleObj);
+
+        TaskVauleObj.TaskObj = new TaskObjUI();//创建任务物体
+        TaskVauleObj.TaskObj = TaskVauleObj.TaskObj.CreatTaskObjUI(TaskID);
+        ResetTaskObjUI();//刷新任务界面
+
+        return TaskVauleObj;
+    }
+
+    /// <summary>
+    /// 刷新任务奖励
+    /// </summary>
+    public void ResetTaskReward(TaskVaule TaskVauleObj)
+    {
+        TaskVauleObj.HeroReward = new Hero();//初始化人物奖励
+        TaskVauleObj.EquipReward = new EquipVaule();//初始化装备奖励
         for (int j = 0; j < ReadXml.RewardID.Length; j++)
         {
             if (TaskVauleObj.TaskRewardID == ReadXml.RewardID[j])
@@ -124,12 +137,6 @@ public class TaskVaule : MonoBehaviour
                 }
             }
         }
-
-        TaskVauleObj.TaskObj = new TaskObjUI();//创建任务物体
-        TaskVauleObj.TaskObj = TaskVauleObj.TaskObj.CreatTaskObjUI(TaskID);
-        ResetTaskObjUI();//刷新任务界面
-
-        return TaskVauleObj;
     }
 
     public void ResetTaskVaule(int TaskID, TaskVaule TaskObj)
@@ -150,6 +157,7 @@ public class TaskVaule : MonoBehaviour
                 TaskObj.TaskNowVaule = 0;//当前完成数量
             }
         }
+        ResetTaskReward(TaskObj);
 
         ResetTaskObjUI();//刷新任务界面
     }
