@@ -10,19 +10,20 @@ public class SettingTests
 
     static string Id(string screen) => Regex.Match(screen, "ComputerID: ID:(\\d+)").Groups[1].Value;
 
-    // Music and sounds off are what the game then saves (beside the player id it shows).
+    // Music, then after a restart sounds, switched off: each is saved at once (beside the player id
+    // the settings show), and music stays off.
     [Fact]
     public void SettingsShowThePlayerIdAndSwitchMusicAndSoundsOff()
     {
         string save = Play.NewSave();
         string screen = Play.Run(save, "MainUI.OpenTeamPanel 10", "show Canvas/SettingPanel(Clone)",
-            "SettingButton.MusicButton", "SettingButton.SoundButton", "SettingUi.CloseSetting",
-            "MainUI.OpenTeamPanel 1", "show Canvas/SettingPanel(Clone)");
+            "SettingButton.MusicButton", "SettingUi.CloseSetting", "show Canvas/SettingPanel(Clone)");
         string id = Id(screen);
         Assert.Matches("^\\d{6}$", id);
         Assert.Single(Regex.Matches(screen, "ComputerID"));
-        string saved = File.ReadAllLines(Path.Combine(save, "freesavevaule1006.txt"))[1];
-        Assert.EndsWith("±2±2±" + id + "±", saved);
+        Assert.EndsWith("±2±1±" + id + "±", File.ReadAllLines(Path.Combine(save, "freesavevaule1006.txt"))[1]);
+        Play.Run(save, "MainUI.OpenTeamPanel 10", "SettingButton.SoundButton");
+        Assert.EndsWith("±2±2±" + id + "±", File.ReadAllLines(Path.Combine(save, "freesavevaule1006.txt"))[1]);
     }
 
     // A right code pays once and is remembered after a restart; a used or wrong code gives its

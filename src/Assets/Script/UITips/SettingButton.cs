@@ -24,6 +24,7 @@ public class SettingButton : MonoBehaviour {
         {
             PlayerInfo.GameUI.MusicObj.SetActive(false);
         }
+        PlayerInfo.SaveGame.SaveButton();
     }
 
     public void SoundButton()
@@ -51,5 +52,6 @@ public class SettingButton : MonoBehaviour {
             PlayerInfo.GameUI.CastSoundObj.SetActive(false);
             PlayerInfo.GameUI.ATKSoundObj.SetActive(false);
         }
+        PlayerInfo.SaveGame.SaveButton();
     }
 }
