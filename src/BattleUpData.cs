@@ -166,17 +166,19 @@ public class BattleUpData : MonoBehaviour
 						{
 							int pick = PlayerInfo.RandomNum.Random(0, skillCount - 1);
 							int skillIndex = 0;
+							int activeIndex = 0;
 							for (int k = 0; k < PlayerInfo.BattleHeroList[ATKState].SkillList.Length; k++)
 							{
 								if (PlayerInfo.BattleHeroList[ATKState].SkillList[k].SkillUseType == 1)
 								{
-									if(skillIndex == pick)
+									if(activeIndex == pick)
                                     {
 										skillIndex = k;
+										break;
 									}
 									else
                                     {
-										skillIndex++;
+										activeIndex++;
                                     }
 								}
 							}
@@ -893,6 +895,7 @@ public class BattleUpData : MonoBehaviour
 			BattleUIState = 10;
 			ATKState = -1;
 			PlayerInfo.GameUI.BattleUIObj.BattleOver(2);
+			PlayerInfo.SaveGame.SaveButton();
 			return false;
 		}
 		return true;

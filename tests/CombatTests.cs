@@ -1,5 +1,8 @@
 // Jobs 11 (combat) and 12 (stamina), played through the start with the tutorial's first hero.
+using System;
+using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 public class CombatTests
@@ -25,6 +28,18 @@ public class CombatTests
         { "MainUI.OpenTeamPanel 5", Node + " CombatNudeButton.BattleStart", "BattleButton.touxiangbutton",
           "TipsButton.BuyTrueButton", "BattleButton.BattleExit" };
 
+    // Changes the save's line that starts with `start`, a field at a time.
+    static void EditSave(string save, string start, Action<string[]> edit)
+    {
+        string file = Path.Combine(save, "freesavevaule1006.txt");
+        string[] lines = File.ReadAllLines(file);
+        int i = Array.FindIndex(lines, l => l.StartsWith(start));
+        string[] fields = lines[i].Split('±');
+        edit(fields);
+        lines[i] = string.Join("±", fields);
+        File.WriteAllLines(file, lines);
+    }
+
     [Fact]
     public void WinsGiveDropsExpAndTheNextNodeSurrenderLoses()
     {
@@ -39,7 +54,7 @@ public class CombatTests
             "Canvas/BattlePanel(Clone)/UI/HeroHeadList0/GameObject/SkillPanel(Clone)[1] SkillUI.OpenTipsUI",
         }).Concat(Enumerable.Repeat("show Canvas/HeroBattle(Clone)/SkillTitle", 40)).Concat(new[]
         {
-            "wait 40", "show " + Result + "/HeroListPanel", "BattleButton.BattleExit", "BattleButton.AotuButton",
+            "wait 40", "show " + Result + "/HeroListPanel", "BattleButton.BattleExit", "show Canvas/MainButtonPanel/TeamPanel", "BattleButton.AotuButton",
             "MainUI.OpenTeamPanel 5", Node + "[1] CombatNudeButton.BattleStart", "BattleButton.touxiangbutton",
             "TipsButton.BuyTrueButton", "show " + Result + "/TtleImage", "BattleButton.BattleExit",
             "MainUI.OpenTeamPanel 7", "show Canvas/TaskPanel(Clone)",
@@ -54,11 +69,57 @@ public class CombatTests
         Assert.Contains("AotuText: 自动", screen);
         Assert.Contains("SkillTitleImage/SkillName: 少年突刺", screen);
         Assert.Contains("HeroListPanel/HeroHeadPanel(Clone)/HeroLevelText: Lv:2", screen);
+        Assert.Contains("Canvas/MainButtonPanel/TeamPanel/HeroHeadPanel(Clone)/HeroLevelText: Lv:2", screen);
         Assert.Contains("TtleImage/TitleText: 战斗失败", screen);
         Assert.Contains("TaskObjPanel(Clone)[2]/TaskRewardButton/TaskRewardText: 领取", screen);
+        // The surrender's half exp (node 1 gives 80) is saved with the loss.
+        string[] hero = File.ReadAllLines(Path.Combine(save, "freesavevaule1006.txt")).Single(l => l.StartsWith("2±")).Split('±');
+        Assert.Equal(("2", "40"), (hero[4], hero[7]));
         string again = Play.Run(save, "MainUI.OpenTeamPanel 5", Node + "[1] CombatNudeButton.BattleStart", "show Canvas/BattlePanel(Clone)/UI");
         Assert.DoesNotContain("not interactable", again);
         Assert.Contains("Canvas/BattlePanel(Clone)/UI/BattleTime: ", again);
+    }
+
+    // With the nodes to 5 open: a surrender leaves node 5's two monsters; the hero moves from team
+    // slot 0 to slot 2; then nodes 1 and 0 are won by the hero alone against their one monster each.
+    [Fact]
+    public void ABattleKeepsNothingOfTheOneBefore()
+    {
+        string save = Play.NewSave();
+        Play.Run(save, HeroInTeam);
+        EditSave(save, "0±", f => f[25] = "5");
+        string screen = Play.Run(save,
+            "MainUI.OpenTeamPanel 5", Node + "[5] CombatNudeButton.BattleStart", "BattleButton.touxiangbutton", "TipsButton.BuyTrueButton",
+            "BattleButton.BattleExit", "MainUI.OpenTeamPanel 1", Team + "HeroListPanel/HeroHeadPanel(Clone) HeroButton.ExitToggle",
+            "drag " + Team + "HeroListPanel/HeroHeadPanel(Clone) " + Team + "HeroTeamPanel/HeroHeadPanel(Clone)[2]", "TeamButton.CloseTeamPanel",
+            "MainUI.OpenTeamPanel 5", Node + "[1] CombatNudeButton.BattleStart", "wait 60", "show " + Result + "/TtleImage", "BattleButton.BattleExit",
+            "MainUI.OpenTeamPanel 5", Node + " CombatNudeButton.BattleStart", "show Canvas/BattlePanel(Clone)/UI", "wait 40", "show " + Result);
+        Assert.Equal(2, Regex.Matches(screen, "TitleText: 战斗胜利").Count);
+        Assert.Contains("Canvas/BattlePanel(Clone)/UI/HeroHeadList2/", screen);
+        Assert.DoesNotContain("Canvas/BattlePanel(Clone)/UI/HeroHeadList0/", screen);
+        // Node 0's result shows none of the wines of node 1's row.
+        Assert.DoesNotMatch(@"DropListPanel/PubItemImage\(Clone\)\[([5-9]|1[01])\]", screen);
+        // Task 801 counts one defeated 群雄 monster a win.
+        Assert.Equal("2", File.ReadAllLines(Path.Combine(save, "freesavevaule1006.txt")).Single(l => l.StartsWith("5±801±")).Split('±')[2]);
+    }
+
+    // The hero given three active skills, ATK 1 and HP 100000 fights node 0 to its time limit (300 s):
+    // auto battle casts more than one of the three.
+    [Fact]
+    public void AutoBattlePicksAmongTheActiveSkills()
+    {
+        string save = Play.NewSave();
+        Play.Run(save, HeroInTeam);
+        EditSave(save, "2±", f =>
+        {
+            f[13] = "1";
+            f[14] = "100000";
+            f[f.Length - 3] = "3";
+            f[f.Length - 2] = "100024±100001±100007";
+        });
+        string screen = Play.Run(save, new[] { "MainUI.OpenTeamPanel 5", Node + " CombatNudeButton.BattleStart" }
+            .Concat(Enumerable.Repeat("show Canvas/HeroBattle(Clone)/SkillTitle", 2800)).ToArray());
+        Assert.True(Regex.Matches(screen, "SkillName: (.+)").Select(m => m.Groups[1].Value).Distinct().Count() > 1);
     }
 
     [Fact]

@@ -459,6 +459,7 @@ public class BattleUI : MonoBehaviour {
             }
             else
             {
+                PlayerInfo.BattleHeroList[i] = new Hero();
                 PlayerInfo.GameUI.BattleUIObj.BattlePlayeObjList[i].SetActive(false);//玩家阵上没有人，关闭战斗场景中的武将模型
             }
         }
@@ -596,6 +597,7 @@ public class BattleUI : MonoBehaviour {
             }
             else
             {
+                PlayerInfo.BattleHeroList[i + 3] = new Hero();
                 PlayerInfo.GameUI.BattleUIObj.BattlePlayeObjList[i + 3].SetActive(false);//玩家阵上没有人，关闭战斗场景中的武将模型
             }
         }
@@ -620,7 +622,6 @@ public class BattleUI : MonoBehaviour {
         {
             PlayerInfo.PubNumChange(i, 1);
         }
-        MainUI.ReSetMainPubUI();
         PlayerInfo.GameUI.BattleUIObj.BattleResultPanel.SetActive(true);//打开战斗结束界面
         int temp1 = 11;
         int temp2 = 0;
@@ -680,6 +681,7 @@ public class BattleUI : MonoBehaviour {
                 PlayerInfo.GameUI.BattleUIObj.BattleResultHerolList[i].HeorHeadPanel.SetActive(false);//关闭战斗界面武将头像的面板
             }
         }
+        MainUI.ReSetMainPubUI();
 
         int temp6 = PlayerInfo.RandomNum.Random(ReadXml.CombatNudeDropPubMinNum[temp2], ReadXml.CombatNudeDropPubMaxNum[temp2]);
         int temp7 = 0;
@@ -808,6 +810,10 @@ public class BattleUI : MonoBehaviour {
                 {
                     PlayerInfo.GameUI.BattleUIObj.BattleResultDropList[i].PubPanel.SetActive(true);
                     PlayerInfo.GameUI.BattleUIObj.BattleResultDropList[i].PubNumText.text = temp8[i].ToString();
+                }
+                else
+                {
+                    PlayerInfo.GameUI.BattleUIObj.BattleResultDropList[i].PubPanel.SetActive(false);
                 }
             }
             for (int i = 0; i < temp12.Length; i++)
