@@ -845,6 +845,7 @@ public class MainUI : MonoBehaviour
 				PlayerInfo.NowSelectHero = -1;
 			}
 		}
+		int selectHeroUID = PlayerInfo.NowSelectHero == -1 ? -1 : PlayerInfo.PlayerHeroList[PlayerInfo.NowSelectHero].HeroUID;
 		while (PlayerInfo.PlayerHeroList[PlayerInfo.GameUI.TargetHeroHeadUI.HeorHeadPanel.GetComponent<UGUIDrag>().BagID].HeroNowExp >= PlayerInfo.PlayerHeroList[PlayerInfo.GameUI.TargetHeroHeadUI.HeorHeadPanel.GetComponent<UGUIDrag>().BagID].HeroExp)
 		{
 			PlayerInfo.PlayerHeroList[PlayerInfo.GameUI.TargetHeroHeadUI.HeorHeadPanel.GetComponent<UGUIDrag>().BagID].HeroLevelup(PlayerInfo.PlayerHeroList[PlayerInfo.GameUI.TargetHeroHeadUI.HeorHeadPanel.GetComponent<UGUIDrag>().BagID]);
@@ -881,6 +882,10 @@ public class MainUI : MonoBehaviour
 				if (PlayerInfo.PlayerTeamList[2] == PlayerInfo.PlayerHeroList[i].HeroUID)
 				{
 					PlayerInfo.GameUI.TeamHeroHead[2].HeorHeadPanel.gameObject.GetComponent<UGUIDrag>().BagID = i;
+				}
+				if (selectHeroUID == PlayerInfo.PlayerHeroList[i].HeroUID)
+				{
+					PlayerInfo.NowSelectHero = i;
 				}
 			}
 		}

@@ -297,8 +297,8 @@ public class Hero : MonoBehaviour
                 int Red;
                 if (HeroType == 1)
                 {
-                    PlayerInfo.HeroSumNum++;
                     HeroList.HeroUID = PlayerInfo.HeroSumNum;
+                    PlayerInfo.HeroSumNum++;
                     Red = PlayerInfo.RandomNum.Random(0, 10000);
                     if (Red < 100)
                     {
@@ -445,7 +445,8 @@ public class Hero : MonoBehaviour
                 break;
             }
         }
-        PlayerInfo.GameUI.RessetSkill();
+        ResetHeroBattleAttribute();
+        PlayerInfo.GameUI.ReSetEquipBagePanel();
         PlayerInfo.SaveGame.SaveButton();
     }
     public void ResetHeroBattleAttribute()                                                                  //重置英雄战斗属性
@@ -773,7 +774,7 @@ public class Hero : MonoBehaviour
                 }
             }
         }//野蛮人修正//
-        AtkBattle = (int)(AtkBattle * HeroObj.HeroMonsterATKXIUZHENG + (1.0f + HeroObj.HeroResurrection / 10000.0f));
+        AtkBattle = (int)(AtkBattle * HeroObj.HeroMonsterATKXIUZHENG);
         AtkBattle = (int)(AtkBattle * (1.0f + HeroObj.HeroResurrection / 10000.0f));
         //套装增加 攻击力
         int SuitSum = 0;

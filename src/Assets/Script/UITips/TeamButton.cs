@@ -15,7 +15,7 @@ public class TeamButton : MonoBehaviour {
     {
         PlayerInfo.AotuSound.AotuSound(1);
         PlayerInfo.BagPageID++;
-        if (PlayerInfo.BagPageID >= (PlayerInfo.PlayerHeroList.Length / 15))
+        if (PlayerInfo.BagPageID > (PlayerInfo.PlayerHeroList.Length / 15))
         {
             PlayerInfo.BagPageID = 1;
         }
@@ -36,7 +36,7 @@ public class TeamButton : MonoBehaviour {
     {
         PlayerInfo.AotuSound.AotuSound(1);
         PlayerInfo.EquipBagPageID++;
-        if (PlayerInfo.EquipBagPageID >= (PlayerInfo.PlayerHeroList.Length / 15))
+        if (PlayerInfo.EquipBagPageID > (PlayerInfo.PlayerHeroList.Length / 15))
         {
             PlayerInfo.EquipBagPageID = 1;
         }

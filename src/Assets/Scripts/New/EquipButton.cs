@@ -60,6 +60,7 @@ public class EquipButton : MonoBehaviour
                                 {
                                     EquipVaule equipvaule = new EquipVaule();
                                     PlayerInfo.PlayerHeroList[j].EquipListBagID[k] = equipvaule;
+                                    PlayerInfo.PlayerHeroList[j].ResetHeroBattleAttribute();
                                 }
                             }
                         }

@@ -18,8 +18,8 @@ public class HeroButton : MonoBehaviour
         {
             //判断为不是空格子时获取传入的编号
             PlayerInfo.NowSelectHero = this.GetComponent<UGUIDrag>().BagID;
-            PlayerInfo.GameUI.ReSetTeamPanel();
             PlayerInfo.GameUI.ResetNowSelectHeroAttribute();
+            PlayerInfo.GameUI.ReSetTeamPanel();
             //选择英雄
             if (this.GetComponent<UGUIDrag>().UID >= 3000 && this.GetComponent<UGUIDrag>().UID <= 3005)
             {

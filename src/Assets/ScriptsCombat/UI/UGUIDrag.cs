@@ -147,12 +147,12 @@ public class UGUIDrag:MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHa
             case 500:
                 for (int i = 0; i < PlayerInfo.PlayerTeamList.Length; i++)
                 {
-                    if (PlayerInfo.PlayerTeamList[i] == PlayerInfo.PlayerHeroList[PlayerInfo.NowSelectHero].HeroUID)
+                    if (PlayerInfo.PlayerTeamList[i] == PlayerInfo.PlayerHeroList[GetComponent<UGUIDrag>().BagID].HeroUID)
                     {
                         PlayerInfo.PlayerTeamList[i] = -1;
                     }
                 }
-                PlayerInfo.PlayerTeamList[0] = PlayerInfo.PlayerHeroList[PlayerInfo.NowSelectHero].HeroUID;
+                PlayerInfo.PlayerTeamList[0] = PlayerInfo.PlayerHeroList[GetComponent<UGUIDrag>().BagID].HeroUID;
                 PlayerInfo.GameUI.TeamHeroHead[0].HeorHeadPanel.GetComponent<UGUIDrag>().BagID = GetComponent<UGUIDrag>().BagID;
 
                 PlayerInfo.GameUI.ReSetTeamPanel();
@@ -163,12 +163,12 @@ public class UGUIDrag:MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHa
             case 501:
                 for (int i = 0; i < PlayerInfo.PlayerTeamList.Length; i++)
                 {
-                    if (PlayerInfo.PlayerTeamList[i] == PlayerInfo.PlayerHeroList[PlayerInfo.NowSelectHero].HeroUID)
+                    if (PlayerInfo.PlayerTeamList[i] == PlayerInfo.PlayerHeroList[GetComponent<UGUIDrag>().BagID].HeroUID)
                     {
                         PlayerInfo.PlayerTeamList[i] = -1;
                     }
                 }
-                PlayerInfo.PlayerTeamList[1] = PlayerInfo.PlayerHeroList[PlayerInfo.NowSelectHero].HeroUID;
+                PlayerInfo.PlayerTeamList[1] = PlayerInfo.PlayerHeroList[GetComponent<UGUIDrag>().BagID].HeroUID;
                 PlayerInfo.GameUI.TeamHeroHead[1].HeorHeadPanel.GetComponent<UGUIDrag>().BagID = GetComponent<UGUIDrag>().BagID;
                 PlayerInfo.GameUI.ReSetTeamPanel();
                 PlayerInfo.SelectTeamID = -1;
@@ -178,12 +178,12 @@ public class UGUIDrag:MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHa
             case 502:
                 for (int i = 0; i < PlayerInfo.PlayerTeamList.Length; i++)
                 {
-                    if (PlayerInfo.PlayerTeamList[i] == PlayerInfo.PlayerHeroList[PlayerInfo.NowSelectHero].HeroUID)
+                    if (PlayerInfo.PlayerTeamList[i] == PlayerInfo.PlayerHeroList[GetComponent<UGUIDrag>().BagID].HeroUID)
                     {
                         PlayerInfo.PlayerTeamList[i] = -1;
                     }
                 }
-                PlayerInfo.PlayerTeamList[2] = PlayerInfo.PlayerHeroList[PlayerInfo.NowSelectHero].HeroUID;
+                PlayerInfo.PlayerTeamList[2] = PlayerInfo.PlayerHeroList[GetComponent<UGUIDrag>().BagID].HeroUID;
                 PlayerInfo.GameUI.TeamHeroHead[2].HeorHeadPanel.GetComponent<UGUIDrag>().BagID = GetComponent<UGUIDrag>().BagID;
 
                 PlayerInfo.GameUI.ReSetTeamPanel();
@@ -292,7 +292,7 @@ public class UGUIDrag:MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHa
         int ID = EquipID;
         if (ID >= 0)
         {
-            if (PlayerInfo.PlayerHeroList[PlayerInfo.NowSelectHero].EquipListType[EquipPointID] != 3 && PlayerInfo.PlayerHeroList[PlayerInfo.NowSelectHero].EquipListType[EquipPointID] != PlayerInfo.PlayerEquipBagList[ID].EquipType)
+            if (!PlayerInfo.PlayerHeroList[PlayerInfo.NowSelectHero].EquipListState[EquipPointID] || PlayerInfo.PlayerHeroList[PlayerInfo.NowSelectHero].EquipListType[EquipPointID] != 3 && PlayerInfo.PlayerHeroList[PlayerInfo.NowSelectHero].EquipListType[EquipPointID] != PlayerInfo.PlayerEquipBagList[ID].EquipType)
             {
                 PlayerInfo.SelectEquipID = -1;
                 return;
