@@ -103,13 +103,14 @@ public class CombatTests
         Assert.Equal("2", File.ReadAllLines(Path.Combine(save, "freesavevaule1006.txt")).Single(l => l.StartsWith("5±801±")).Split('±')[2]);
     }
 
-    // The hero given three active skills, ATK 1 and HP 100000 fights node 0 to its time limit (300 s):
-    // auto battle casts more than one of the three.
+    // The hero given three active skills, ATK 1 and HP 100000 holds out against node 5's two monsters
+    // (the nodes to 5 opened): in 150 s auto battle casts more than one of the three.
     [Fact]
     public void AutoBattlePicksAmongTheActiveSkills()
     {
         string save = Play.NewSave();
         Play.Run(save, HeroInTeam);
+        EditSave(save, "0±", f => f[25] = "5");
         EditSave(save, "2±", f =>
         {
             f[13] = "1";
@@ -117,8 +118,8 @@ public class CombatTests
             f[f.Length - 3] = "3";
             f[f.Length - 2] = "100024±100001±100007";
         });
-        string screen = Play.Run(save, new[] { "MainUI.OpenTeamPanel 5", Node + " CombatNudeButton.BattleStart" }
-            .Concat(Enumerable.Repeat("show Canvas/HeroBattle(Clone)/SkillTitle", 2800)).ToArray());
+        string screen = Play.Run(save, new[] { "MainUI.OpenTeamPanel 5", Node + "[5] CombatNudeButton.BattleStart" }
+            .Concat(Enumerable.Repeat("show Canvas/HeroBattle(Clone)/SkillTitle", 1500)).ToArray());
         Assert.True(Regex.Matches(screen, "SkillName: (.+)").Select(m => m.Groups[1].Value).Distinct().Count() > 1);
     }
 
