@@ -54,7 +54,7 @@ public class CombatTests
             "Canvas/BattlePanel(Clone)/UI/HeroHeadList0/GameObject/SkillPanel(Clone)[1] SkillUI.OpenTipsUI",
         }).Concat(Enumerable.Repeat("show Canvas/HeroBattle(Clone)/SkillTitle", 40)).Concat(new[]
         {
-            "wait 40", "show " + Result + "/HeroListPanel", "BattleButton.BattleExit", "show Canvas/MainButtonPanel/TeamPanel", "BattleButton.AotuButton",
+            "wait 40", "show " + Result, "BattleButton.BattleExit", "show Canvas/MainButtonPanel/TeamPanel", "BattleButton.AotuButton",
             "MainUI.OpenTeamPanel 5", Node + "[1] CombatNudeButton.BattleStart", "BattleButton.touxiangbutton",
             "TipsButton.BuyTrueButton", "show " + Result + "/TtleImage", "BattleButton.BattleExit",
             "MainUI.OpenTeamPanel 7", "show Canvas/TaskPanel(Clone)",
@@ -62,6 +62,7 @@ public class CombatTests
         string screen = Play.Run(save, play);
         Assert.Contains("not interactable: " + Node + "[2]", screen);
         Assert.Contains("TtleImage/TitleText: 战斗胜利", screen);
+        // A win drops 1 to 3 items, or none in 1 of 101 wins: both wins' results are shown.
         Assert.Contains("DropListPanel/EquipItemPanel(Clone)/EquipNameText", screen);
         // Node 0 drops only the first five wines (its row of CombatNude); node 1's row only others.
         Assert.Contains("DropListPanel/PubItemImage(Clone)", screen);
