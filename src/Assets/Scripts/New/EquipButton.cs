@@ -60,7 +60,6 @@ public class EquipButton : MonoBehaviour
                                 {
                                     EquipVaule equipvaule = new EquipVaule();
                                     PlayerInfo.PlayerHeroList[j].EquipListBagID[k] = equipvaule;
-                                    PlayerInfo.PlayerHeroList[j].ResetHeroBattleAttribute();
                                 }
                             }
                         }
@@ -92,6 +91,7 @@ public class EquipButton : MonoBehaviour
                 PlayerInfo.GameUI.RewardUIPanel.ResetRewardUI(RewardList);
                 PlayerInfo.AotuSound.AotuSound(2);
                 PlayerInfo.GameUI.RewardUIPanel.RewardPanel.SetActive(true);
+                PlayerInfo.PlayerHeroList[PlayerInfo.NowSelectHero].ResetHeroBattleAttribute();
                 PlayerInfo.GameUI.ReSetEquipBagePanel();
                 PlayerInfo.SaveGame.SaveButton();
             }

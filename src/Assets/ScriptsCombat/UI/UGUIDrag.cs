@@ -321,11 +321,8 @@ public class UGUIDrag:MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHa
                 }
             }
 
-            if (PlayerInfo.PlayerHeroList[PlayerInfo.NowSelectHero].EquipListState[EquipPointID])
-            {
-                 PlayerInfo.PlayerHeroList[PlayerInfo.NowSelectHero].EquipListBagID[EquipPointID] = PlayerInfo.PlayerEquipBagList[ID];
-                PlayerInfo.PlayerEquipBagList[ID].EquipHeroID = PlayerInfo.PlayerHeroList[PlayerInfo.NowSelectHero].HeroUID;
-            }
+            PlayerInfo.PlayerHeroList[PlayerInfo.NowSelectHero].EquipListBagID[EquipPointID] = PlayerInfo.PlayerEquipBagList[ID];
+            PlayerInfo.PlayerEquipBagList[ID].EquipHeroID = PlayerInfo.PlayerHeroList[PlayerInfo.NowSelectHero].HeroUID;
             PlayerInfo.PlayerHeroList[PlayerInfo.NowSelectHero].ResetHeroBattleAttribute();
             PlayerInfo.GameUI.ReSetEquipBagePanel();
             PlayerInfo.SaveGame.SaveButton();
