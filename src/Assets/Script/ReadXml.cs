@@ -1218,7 +1218,7 @@ public class ReadXml : MonoBehaviour
     }
     public static void SplitTable(string TableValue)
     {
-        TableTmp = TableValue.Split('\t','\n');
+        TableTmp = (TableValue.TrimEnd('\n') + "\n").Split('\t','\n');
         TableTmp1 = new string[TableTmp.Length - 1];
         for (int i = 0; i < TableTmp.Length-1; i++)
         {

@@ -507,6 +507,7 @@ public class PlayerInfo : MonoBehaviour
 
             //通过上次退出秒数恢复体力
             //值的更行
+            int OldTiLi = NowTiLi;
             int num = (hour - ComputerHour) * 60 * 60 / (int)TiLiCD;
             NowTiLi += num;
             //单位秒的计算
@@ -522,6 +523,11 @@ public class PlayerInfo : MonoBehaviour
                 num = (int)(num + TiLiCD);
             }
             TiLiTime -= num;
+            //恢复不超过上限
+            if (NowTiLi > MAXTiLi)
+            {
+                NowTiLi = Math.Max(OldTiLi, MAXTiLi);
+            }
             TiliChange(0);
             //单位秒的计算
             num = second - ComputerSecond;

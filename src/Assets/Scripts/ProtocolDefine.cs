@@ -22,6 +22,7 @@ public class RandomNumber : MonoBehaviour
         byte[] bytes = new byte[4];
         System.Security.Cryptography.RNGCryptoServiceProvider rng = new System.Security.Cryptography.RNGCryptoServiceProvider();
         rng.GetBytes(bytes);
+        rng.Dispose();
         return BitConverter.ToInt32(bytes, 0);
     }
 

@@ -26,7 +26,9 @@ public class SaveBattle : MonoBehaviour {
 
 	public void DeleteSave()
 	{
+		t = new FileInfo(Application.persistentDataPath+"//"+SaveTextName);
 		sw = t.CreateText();
+		sw.Close();
 
 	}
 
@@ -59,6 +61,7 @@ public class SaveBattle : MonoBehaviour {
 			SaveTaskOver();
 			SaveTask();
 			SvenRedeecodeUseList();
+			MoneyList();
 
 			sw.Close();
 			sw.Dispose();
@@ -389,6 +392,8 @@ public class SaveBattle : MonoBehaviour {
 			
 			ArrayList ReadList = new ArrayList();
 		 
+			try
+			{
 		    while((input = sr.ReadLine())!=null)
 		    {
 
@@ -402,11 +407,15 @@ public class SaveBattle : MonoBehaviour {
 		    
 			
 		    }
+			}
+			finally
+			{
 
 			sr.Close();
 			sr.Dispose();
 			LoadFinsh();
 			Loadstate = 0;
+			}
 		}
 	}
 
@@ -448,7 +457,7 @@ public class SaveBattle : MonoBehaviour {
 	void LoadMoneyList(string[] Table)
 	{
 		int UpNum =1;
-		PlayerInfo.RedeecodeUseList = new ArrayList();
+		PlayerInfo.moneylist = new System.Collections.Generic.List<int>();
 		for(int i=0;i<Table.Length;i++)
 		{
 			if(i >= 1)
@@ -664,7 +673,10 @@ public class SaveBattle : MonoBehaviour {
 		}
 		PlayerInfo.PlayerHeroList[int.Parse(Table[1])].SkillList = new Skill[int.Parse(Table[UpNum])];
 		UpNum++;
-		PlayerInfo.PlayerHeroList[int.Parse(Table[1])].SkillList[0] = new Skill();
+		if(PlayerInfo.PlayerHeroList[int.Parse(Table[1])].SkillList.Length > 0)
+		{
+			PlayerInfo.PlayerHeroList[int.Parse(Table[1])].SkillList[0] = new Skill();
+		}
 		for(int i = 0;i < PlayerInfo.PlayerHeroList[int.Parse(Table[1])].SkillList.Length ;i++)
 		{
 			PlayerInfo.PlayerHeroList[int.Parse(Table[1])].SkillList[i] = PlayerInfo.PlayerHeroList[int.Parse(Table[1])].SkillList[0].CreatSkill(int.Parse(Table[UpNum]));
@@ -873,6 +885,8 @@ public class SaveBattle : MonoBehaviour {
 			
 			ArrayList ReadList = new ArrayList();
 			
+			try
+			{
 			while((input = sr.ReadLine())!=null)
 			{
 				if(input != string.Empty)
@@ -882,10 +896,14 @@ public class SaveBattle : MonoBehaviour {
 					lineNum++;
 				}
 			}
+			}
+			finally
+			{
 			
 			sr.Close();
 			sr.Dispose();
 			saveTilistate = 0;
+			}
 		}
 
 	}
