@@ -665,6 +665,7 @@ public class BattleUpData : MonoBehaviour
 					{
 						break;
 					}
+					i--;
 				}
 			}
 			else

@@ -154,5 +154,16 @@ public class CombatTests
         Assert.Equal("Canvas/ErrorPanel(Clone)/TipsText: 钻石不足", lines[10]);
         Assert.Contains("RmbText: 900", screen);
         Assert.Equal(Stamina + "/jinduImage/tilitext: 10/10", lines.Last(l => l.Contains("tilitext:")));
+        // Eleven surrenders drop no wine.
+        string[] player = File.ReadAllLines(Path.Combine(save, "freesavevaule1006.txt")).Single(l => l.StartsWith("0±")).Split('±');
+        Assert.All(player.Skip(1).Take(12), wine => Assert.Equal("0", wine));
+        // Saved at 9/10 an hour ago, the game reopens at 10/10, not above.
+        string tili = Path.Combine(save, "tfreetili1002.txt");
+        DateTime before = DateTime.Now.AddHours(-1);
+        string[] saved = File.ReadAllText(tili).Split('±');
+        saved[1] = "9";
+        new[] { before.Month, before.Day, before.Hour, before.Minute, before.Second }.Select(v => v.ToString()).ToArray().CopyTo(saved, 3);
+        File.WriteAllText(tili, string.Join("±", saved));
+        Assert.Contains(Stamina + "/jinduImage/tilitext: 10/10", Play.Run(save, "show " + Stamina));
     }
 }

@@ -71,6 +71,10 @@ public class TeamTests
         int power = Number(screen, "Canvas/MainButtonPanel/TeamPanel/CombatPowerText");
         Assert.Equal(Number(screen, Team + "/TeamBGImage/CombatPowerText"), power);
         Assert.True(power > 0);
+        // A hero's battle ATK and HP are his from the start: dragged in unselected, he adds to the power.
+        string unselected = Run(Heroes.Take(5).ToArray(), new[] { "MainUI.OpenTeamPanel 1",
+            "drag " + Bag0 + " " + Team + "/HeroTeamPanel/HeroHeadPanel(Clone)", "TeamButton.CloseTeamPanel", "show Canvas/MainButtonPanel/TeamPanel" });
+        Assert.True(Number(unselected, "Canvas/MainButtonPanel/TeamPanel/CombatPowerText") > 0);
         // A hero recruited before the redeemed 关羽 has a UID of its own: only the dragged 关羽 is marked.
         string save = Play.NewSave();
         string bag = Play.Run(save, Recruit.Concat(Heroes.Skip(5)).Concat(new[] { "MainUI.OpenTeamPanel 1", "show " + Team + "/HeroListPanel" }).ToArray());

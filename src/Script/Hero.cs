@@ -143,6 +143,10 @@ public class Hero : MonoBehaviour
             if (MM != 0)
             {
                 AtkHero.HeroBattleNowHP += (int)MM;
+                if (AtkHero.HeroBattleNowHP > AtkHero.GetBattleHP(AtkHero))
+                {
+                    AtkHero.HeroBattleNowHP = AtkHero.GetBattleHP(AtkHero);
+                }
                 PlayerInfo.GameUI.BattleUIObj.CreatDamageText(AtkHeroID, (int)MM, 2, 2, TimeCD);
             }
         }
@@ -408,6 +412,9 @@ public class Hero : MonoBehaviour
             HeroList.EquipListBagID[y] = new EquipVaule();
         }
         ResetHeroBattleAttribute();
+        ResHeroBattleOther(HeroList);
+        HeroList.HeroBattleATK = GetBattleATK(HeroList);
+        HeroList.HeroBattleHP = GetBattleHP(HeroList);
 
         if (HeroType == 1)
         {
@@ -504,7 +511,7 @@ public class Hero : MonoBehaviour
         {
             HeroObj.HeroCIT = 7500;                                     //暴击率
         }
-        if (HeroObj.HeroCITVaule >= 7500)
+        if (HeroObj.HeroCITVaule >= 20000)
         {
             HeroObj.HeroCITVaule = 20000;
         }
@@ -525,9 +532,9 @@ public class Hero : MonoBehaviour
                             break;
                         case 2:                                 //暴击系数 1-3/00
                             HeroObj.HeroCITVaule += HeroObj.EquipListBagID[i].EquipOtheAttributeVaule[j];
-                            if (HeroObj.HeroCITVaule >= 7500)
+                            if (HeroObj.HeroCITVaule >= 20000)
                             {
-                                HeroObj.HeroCITVaule = 15000;
+                                HeroObj.HeroCITVaule = 20000;
                             }
                             break;
                         case 3:                                 //-> 吸血 0 - 1000
@@ -553,7 +560,7 @@ public class Hero : MonoBehaviour
                             break;
                         case 6:                                 //斩杀收益                        
                             HeroObj.HeroKillEnemy += HeroObj.EquipListBagID[i].EquipOtheAttributeVaule[j];
-                            if (HeroObj.HeroKillEnemy >= 10000)
+                            if (HeroObj.HeroKillEnemy >= 5000)
                             {
                                 HeroObj.HeroKillEnemy = 5000;
                             }

@@ -520,7 +520,6 @@ public class BattleUI : MonoBehaviour {
                     if (PlayerInfo.LevelList[j] <= temp3)
                     {
                         temp5++;
-                        break;
                     }
                 }
                 int temp4= 1;
@@ -690,7 +689,7 @@ public class BattleUI : MonoBehaviour {
         {
             temp8[i] = 0;
         }
-        for (int i = 0; i < temp6; i++)//关卡信息里面掉落几件物品循环
+        for (int i = 0; OverID == 1 && i < temp6; i++)//胜利时关卡信息里面掉落几件物品循环
         {
             temp7 = PlayerInfo.RandomNum.Random(0, 100000);
             Debug.Log("掉落的值：" + temp7);

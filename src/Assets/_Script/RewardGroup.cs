@@ -27,7 +27,7 @@ public class RewardGroup
         {
             RewarGroupNum += ReadXml.RewardGroupItemGroup[(int)ReaderPOS[i]];
         }
-        int ReadRank = PlayerInfo.RandomNum.Random(0, RewarGroupNum);
+        int ReadRank = PlayerInfo.RandomNum.Random(1, RewarGroupNum);
         RewarGroupNum = 0;
         for (int i = 0; i < ReaderPOS.Count; i++)
         {

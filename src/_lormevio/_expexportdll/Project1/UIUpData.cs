@@ -114,6 +114,7 @@ public class UIUpData : MonoBehaviour
     {
         if (BattleOverLevelup > -1)
         {
+            BattleOverLevelup = -2;
             for (int i = 0; i < 3; i++)
             {
                 if (PlayerInfo.BattleHeroList[i].HeroID == -1)
@@ -128,22 +129,19 @@ public class UIUpData : MonoBehaviour
                         num = 0.001f;
                     }
                     PlayerInfo.GameUI.BattleUIObj.BattleResultHerolList[i].HeroEXPImage.fillAmount += num;
+                    BattleOverLevelup = 1;
                     if (PlayerInfo.GameUI.BattleUIObj.BattleResultHerolList[i].HeroEXPImage.fillAmount >= 1f)
                     {
                         PlayerInfo.GameUI.BattleUIObj.BattleResultHerolList[i].HeroEXPImage.fillAmount = 0f;
                         PlayerInfo.GameUI.BattleUIObj.BattleResultHerolList[i].HeroLevel.text = "Lv:" + PlayerInfo.BattleHeroList[i].HeroLevel;
-                        if (i == 2)
-                        {
-                            BattleOverLevelup = -2;
-                        }
                     }
                 }
                 else
                 {
                     PlayerInfo.GameUI.BattleUIObj.BattleResultHerolList[i].HeroEXPImage.fillAmount += ((float)PlayerInfo.BattleHeroList[i].HeroNowExp / (float)PlayerInfo.BattleHeroList[i].HeroExp - PlayerInfo.GameUI.BattleUIObj.BattleResultHerolList[i].HeroEXPImage.fillAmount) * Time.deltaTime;
-                    if (PlayerInfo.GameUI.BattleUIObj.BattleResultHerolList[i].HeroEXPImage.fillAmount >= (float)PlayerInfo.BattleHeroList[i].HeroNowExp / (float)PlayerInfo.BattleHeroList[i].HeroExp && i == 2)
+                    if (PlayerInfo.GameUI.BattleUIObj.BattleResultHerolList[i].HeroEXPImage.fillAmount < (float)PlayerInfo.BattleHeroList[i].HeroNowExp / (float)PlayerInfo.BattleHeroList[i].HeroExp - 0.001f)
                     {
-                        BattleOverLevelup = -2;
+                        BattleOverLevelup = 1;
                     }
                 }
             }
@@ -156,7 +154,7 @@ public class UIUpData : MonoBehaviour
         {
             if (PlayerInfo.BattleHeroList[j].HeroID != -1)
             {
-                PlayerInfo.GameUI.BattleUIObj.BattleResultHerolList[j].HeroEXPImage.fillAmount = (float)PlayerInfo.BattleHeroList[j].HeroBattleNowHP / (float)PlayerInfo.BattleHeroList[j].HeroBattleHP;
+                PlayerInfo.GameUI.BattleUIObj.BattleResultHerolList[j].HeroEXPImage.fillAmount = (float)PlayerInfo.BattleHeroList[j].HeroNowExp / (float)PlayerInfo.BattleHeroList[j].HeroExp;
                 PlayerInfo.GameUI.BattleUIObj.BattleResultHerolList[j].HeroLevel.text = "Lv:" + PlayerInfo.BattleHeroList[j].HeroLevel;
             }
         }
