@@ -40,6 +40,9 @@ public class ShopTests
             screen = session.Run("show");
             Assert.Contains(Rmb + "780", screen);
             Assert.Contains("累计充值满6元可领取\\n(48/6)", screen);
+            // The claimed task's next level shows its own text.
+            session.Run("Canvas/ShopPanel(Clone)/MaskPanel/RechargeRewardPanel/TaskObjPanel(Clone)/TaskRewardButton TaskObjVaule.GetRewardButton");
+            Assert.Contains("累计充值满30元可领取\\n(48/30)", session.Run("show"));
         }
         finally
         {

@@ -72,6 +72,10 @@ public class MainUI : MonoBehaviour
 			{
 				rollNum = 1;
 			}
+			if (rollNum > freeSlotCount)
+			{
+				rollNum = freeSlotCount;
+			}
 			heroCount = rollNum;
 			for (int k = 0; k < heroCount; k++)
 			{

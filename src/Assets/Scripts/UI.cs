@@ -3560,7 +3560,7 @@ public class UI : MonoBehaviour{
                         un = PlayerInfo.PlayerEquipBagList[i];
                         PlayerInfo.PlayerEquipBagList[i] = PlayerInfo.PlayerEquipBagList[i + 1];
                         PlayerInfo.PlayerEquipBagList[i + 1] = un;
-                        i = 0;
+                        i = -1;
                     }
                 }
                 else
@@ -3570,7 +3570,7 @@ public class UI : MonoBehaviour{
                         un = PlayerInfo.PlayerEquipBagList[i];
                         PlayerInfo.PlayerEquipBagList[i] = PlayerInfo.PlayerEquipBagList[i + 1];
                         PlayerInfo.PlayerEquipBagList[i + 1] = un;
-                        i = 0;
+                        i = -1;
                     }
                 }
 
@@ -3717,7 +3717,7 @@ public class UI : MonoBehaviour{
                             unknow = PlayerInfo.PlayerHeroList[i];
                             PlayerInfo.PlayerHeroList[i] = PlayerInfo.PlayerHeroList[i + 1];
                             PlayerInfo.PlayerHeroList[i + 1] = unknow;
-                            i = 0;
+                            i = -1;
                         }
 
                     }
@@ -3729,7 +3729,7 @@ public class UI : MonoBehaviour{
                             unknow = PlayerInfo.PlayerHeroList[i];
                             PlayerInfo.PlayerHeroList[i] = PlayerInfo.PlayerHeroList[i + 1];
                             PlayerInfo.PlayerHeroList[i + 1] = unknow;
-                            i = 0;
+                            i = -1;
                         }
                     }
                 }

@@ -26,7 +26,7 @@ public class EquipUI : MonoBehaviour {
         EquipUIObj.EquipStateImage.SetActive(false);
         EquipUIObj.TargetImage = EquipUIObj.EquipItemPanel.transform.Find("TargetImage").gameObject;
         EquipUIObj.TargetImage.SetActive(false);
-        EquipUIObj.EquipHeroNameText = EquipUIObj.EquipItemPanel.transform.Find("EquipNameText").GetComponent<Text>();
+        EquipUIObj.EquipHeroNameText = EquipUIObj.EquipItemPanel.transform.Find("EquipStateText").GetComponent<Text>();
         EquipUIObj.EquipStateText = EquipUIObj.EquipItemPanel.transform.Find("EquipStateText").GetComponent<Text>();
         EquipUIObj.EquipVaulelText = EquipUIObj.EquipItemPanel.transform.Find("EquipVaulelText").GetComponent<Text>();
         EquipUIObj.EquipNameText = EquipUIObj.EquipItemPanel.transform.Find("EquipNameText").GetComponent<Text>();

@@ -60,11 +60,15 @@ public class IllustrationsUI : MonoBehaviour {
     {
         for (int i = 0; i < PlayerInfo.GameUI.IllustrationsUIObj.IllustrationsHeroHeadList.Length; i++)
         {
-            PlayerInfo.GameUI.ResetHeroHeadPanel(1, 0, 0, PlayerInfo.GameUI.IllustrationsUIObj.HeroList[i + PlayerInfo.GameUI.IllustrationsUIObj
-                .PubNum * 16], -1, PlayerInfo.GameUI.IllustrationsUIObj.IllustrationsHeroHeadList[i]);
+            PlayerInfo.GameUI.IllustrationsUIObj.IllustrationsHeroHeadList[i].HeorHeadPanel.SetActive(i + PlayerInfo.GameUI.IllustrationsUIObj.PubNum * 16 < PlayerInfo.GameUI.IllustrationsUIObj.HeroList.Length);
+            if (i + PlayerInfo.GameUI.IllustrationsUIObj.PubNum * 16 < PlayerInfo.GameUI.IllustrationsUIObj.HeroList.Length)
+            {
+                PlayerInfo.GameUI.ResetHeroHeadPanel(1, 0, 0, PlayerInfo.GameUI.IllustrationsUIObj.HeroList[i + PlayerInfo.GameUI.IllustrationsUIObj
+                    .PubNum * 16], -1, PlayerInfo.GameUI.IllustrationsUIObj.IllustrationsHeroHeadList[i]);
+            }
         }
         PlayerInfo.GameUI.IllustrationsUIObj.IllustrationsPugNum.text = (PlayerInfo.GameUI.IllustrationsUIObj.PubNum + 1) + "/"
-            + PlayerInfo.GameUI.IllustrationsUIObj.HeroList.Length / 16;
+            + (PlayerInfo.GameUI.IllustrationsUIObj.HeroList.Length + 15) / 16;
     }
 
     /// <summary>
@@ -76,7 +80,7 @@ public class IllustrationsUI : MonoBehaviour {
         PlayerInfo.GameUI.IllustrationsUIObj.PubNum--;
         if (PlayerInfo.GameUI.IllustrationsUIObj.PubNum < 0)
         {
-            PlayerInfo.GameUI.IllustrationsUIObj.PubNum = PlayerInfo.GameUI.IllustrationsUIObj.HeroList.Length / 16 - 1;
+            PlayerInfo.GameUI.IllustrationsUIObj.PubNum = (PlayerInfo.GameUI.IllustrationsUIObj.HeroList.Length + 15) / 16 - 1;
         }
         ResetIllustrations();
     }
@@ -88,7 +92,7 @@ public class IllustrationsUI : MonoBehaviour {
     {
         PlayerInfo.AotuSound.AotuSound(1);
         PlayerInfo.GameUI.IllustrationsUIObj.PubNum++;
-        if (PlayerInfo.GameUI.IllustrationsUIObj.PubNum >= PlayerInfo.GameUI.IllustrationsUIObj.HeroList.Length / 16)
+        if (PlayerInfo.GameUI.IllustrationsUIObj.PubNum >= (PlayerInfo.GameUI.IllustrationsUIObj.HeroList.Length + 15) / 16)
         {
             PlayerInfo.GameUI.IllustrationsUIObj.PubNum = 0;
         }

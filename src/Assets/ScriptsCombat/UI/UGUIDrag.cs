@@ -17,6 +17,11 @@ public class UGUIDrag:MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHa
             isDrag = false;
             SetDragObjPostion(eventData);
         }
+        else if (UID >= 1000 && UID < 3000)
+        {
+            isDrag = false;
+            SetDragObjPostion(eventData);
+        }
         
     }
 

@@ -155,6 +155,7 @@ public class TaskVaule : MonoBehaviour
                 TaskObj.TaskNeedVaule2 = ReadXml.TaskNeedVaule2[i];//任务需求数量
                 TaskObj.TaskRewardID = ReadXml.TaskRewardID[i];//任务奖励ID
                 TaskObj.TaskNowVaule = 0;//当前完成数量
+                TaskObj.TaskString2 = ReadXml.TaskString2[i];
             }
         }
         ResetTaskReward(TaskObj);
@@ -274,6 +275,7 @@ public class TaskVaule : MonoBehaviour
                             ((TaskVaule)PlayerInfo.TaskList[i]).TaskObj.TaskRewardImage.SetActive(true);
                             ((TaskVaule)PlayerInfo.TaskList[i]).TaskObj.TaskRewardSprite.overrideSprite = Resources.Load("ui/zuanshi", typeof(Sprite)) as Sprite;
                             ((TaskVaule)PlayerInfo.TaskList[i]).TaskObj.TaskRewardSprite.SetNativeSize();
+                            ((TaskVaule)PlayerInfo.TaskList[i]).TaskObj.TaskRewardImage.transform.localScale = new Vector3(1f, 1f, 1f);
                             ((TaskVaule)PlayerInfo.TaskList[i]).TaskObj.TaskNum.text = ReadXml.RewardVaule1[j].ToString();
                             break;
                         case 2://如果奖励是体力
