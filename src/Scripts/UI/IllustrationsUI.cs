@@ -60,8 +60,9 @@ public class IllustrationsUI : MonoBehaviour {
     {
         for (int i = 0; i < PlayerInfo.GameUI.IllustrationsUIObj.IllustrationsHeroHeadList.Length; i++)
         {
-            PlayerInfo.GameUI.IllustrationsUIObj.IllustrationsHeroHeadList[i].HeorHeadPanel.SetActive(i + PlayerInfo.GameUI.IllustrationsUIObj.PubNum * 16 < PlayerInfo.GameUI.IllustrationsUIObj.HeroList.Length);
-            if (i + PlayerInfo.GameUI.IllustrationsUIObj.PubNum * 16 < PlayerInfo.GameUI.IllustrationsUIObj.HeroList.Length)
+            bool HaveHero = i + PlayerInfo.GameUI.IllustrationsUIObj.PubNum * 16 < PlayerInfo.GameUI.IllustrationsUIObj.HeroList.Length;
+            PlayerInfo.GameUI.IllustrationsUIObj.IllustrationsHeroHeadList[i].HeorHeadPanel.SetActive(HaveHero);
+            if (HaveHero)
             {
                 PlayerInfo.GameUI.ResetHeroHeadPanel(1, 0, 0, PlayerInfo.GameUI.IllustrationsUIObj.HeroList[i + PlayerInfo.GameUI.IllustrationsUIObj
                     .PubNum * 16], -1, PlayerInfo.GameUI.IllustrationsUIObj.IllustrationsHeroHeadList[i]);
