@@ -66,7 +66,7 @@ public class ReadXml : MonoBehaviour
     public static int[] HeroLevelLostExp;
     public static int[] HeroLevelDropExp;
     public static string[] HeroLevelText;
-    public static TextAsset RewardGroup; //表格v
+    public static TextAsset RewardGroupTextAsset; //表格v
     public static int[] RewardGroupID;
     public static int[] RewardGroupGroupID;
     public static int[] RewardGroupBagID;
@@ -426,12 +426,12 @@ public class ReadXml : MonoBehaviour
     };
 
 //读数据相关方法
-    public static void SaveTabl(int TableID, int RowNumber, string RowNumber2, int vaule1,string vaule2)
+    public static void SaveTabl(int TableID, int RowNumber, string ColumnName, int vaule1,string vaule2)
     {
         switch (TableID)
         {
             case 1:
-				switch (RowNumber2)
+				switch (ColumnName)
 				{
 					case "HeroID":
 						ReadXml.HeroID[RowNumber] = vaule1;
@@ -466,7 +466,7 @@ public class ReadXml : MonoBehaviour
 				}
                 break;
             case 2:
-				switch (RowNumber2)
+				switch (ColumnName)
 				{
 					case "HeroATKHPID":
 						ReadXml.HeroATKHPID[RowNumber] = vaule1;
@@ -483,7 +483,7 @@ public class ReadXml : MonoBehaviour
 				}
                 break;
             case 3:
-				switch (RowNumber2)
+				switch (ColumnName)
 				{
 					case "EquipATKID":
 						ReadXml.EquipATKID[RowNumber] = vaule1;
@@ -500,7 +500,7 @@ public class ReadXml : MonoBehaviour
 				}
                 break;
             case 4:
-				switch (RowNumber2)
+				switch (ColumnName)
 				{
 					case "EquipHPID":
 						ReadXml.EquipHPID[RowNumber] = vaule1;
@@ -517,7 +517,7 @@ public class ReadXml : MonoBehaviour
 				}
                 break;
             case 5:
-				switch (RowNumber2)
+				switch (ColumnName)
 				{
 					case "EquipOtheAttributeVauleID":
 						ReadXml.EquipOtheAttributeVauleID[RowNumber] = vaule1;
@@ -540,7 +540,7 @@ public class ReadXml : MonoBehaviour
 				}
                 break;
             case 6:
-				switch (RowNumber2)
+				switch (ColumnName)
 				{
 					case "CombatTatleID":
 						ReadXml.CombatTatleID[RowNumber] = vaule1;
@@ -554,7 +554,7 @@ public class ReadXml : MonoBehaviour
 				}
                 break;
             case 7:
-				switch (RowNumber2)
+				switch (ColumnName)
 				{
 					case "CombatNudeID":
 						ReadXml.CombatNudeID[RowNumber] = vaule1;
@@ -601,7 +601,7 @@ public class ReadXml : MonoBehaviour
 				}
                 break;
             case 8:
-				switch (RowNumber2)
+				switch (ColumnName)
 				{
 					case "HeroSuitID":
 						ReadXml.HeroSuitID[RowNumber] = vaule1;
@@ -621,7 +621,7 @@ public class ReadXml : MonoBehaviour
 				}
                 break;
             case 9:
-				switch (RowNumber2)
+				switch (ColumnName)
 				{
 					case "HeroLevelID":
 						ReadXml.HeroLevelID[RowNumber] = vaule1;
@@ -641,7 +641,7 @@ public class ReadXml : MonoBehaviour
 				}
                 break;
             case 10:
-				switch (RowNumber2)
+				switch (ColumnName)
 				{
 					case "RewardGroupID":
 						ReadXml.RewardGroupID[RowNumber] = vaule1;
@@ -667,7 +667,7 @@ public class ReadXml : MonoBehaviour
 				}
                 break;
             case 11:
-				switch (RowNumber2)
+				switch (ColumnName)
 				{
 					case "SkillID":
 						ReadXml.SkillID[RowNumber] = vaule1;
@@ -735,7 +735,7 @@ public class ReadXml : MonoBehaviour
 				}
                 break;
             case 12:
-				switch (RowNumber2)
+				switch (ColumnName)
 				{
 					case "MonsterGroupID":
 						ReadXml.MonsterGroupID[RowNumber] = vaule1;
@@ -773,7 +773,7 @@ public class ReadXml : MonoBehaviour
 				}
                 break;
             case 13:
-				switch (RowNumber2)
+				switch (ColumnName)
 				{
 					case "PubTypeID":
 						ReadXml.PubTypeID[RowNumber] = vaule1;
@@ -790,7 +790,7 @@ public class ReadXml : MonoBehaviour
 				}
                 break;
             case 14:
-				switch (RowNumber2)
+				switch (ColumnName)
 				{
 					case "BuffID":
 						ReadXml.BuffID[RowNumber] = vaule1;
@@ -849,7 +849,7 @@ public class ReadXml : MonoBehaviour
 				}
                 break;
             case 15:
-				switch (RowNumber2)
+				switch (ColumnName)
 				{
 					case "TaskID":
 						ReadXml.TaskID[RowNumber] = vaule1;
@@ -884,7 +884,7 @@ public class ReadXml : MonoBehaviour
 				}
                 break;
             case 16:
-				switch (RowNumber2)
+				switch (ColumnName)
 				{
 					case "RewardID":
 						ReadXml.RewardID[RowNumber] = vaule1;
@@ -922,7 +922,7 @@ public class ReadXml : MonoBehaviour
 				}
                 break;
             case 17:
-				switch (RowNumber2)
+				switch (ColumnName)
 				{
 					case "RechargeID":
 						ReadXml.RechargeID[RowNumber] = vaule1;
@@ -963,7 +963,7 @@ public class ReadXml : MonoBehaviour
 				}
                 break;
             case 18:
-				switch (RowNumber2)
+				switch (ColumnName)
 				{
 					case "NewTalkGroudID":
 						ReadXml.NewTalkGroudID[RowNumber] = vaule1;
@@ -992,7 +992,7 @@ public class ReadXml : MonoBehaviour
 				}
                 break;
             case 19:
-				switch (RowNumber2)
+				switch (ColumnName)
 				{
 					case "RedeemCodeID":
 						ReadXml.RedeemCodeID[RowNumber] = vaule1;
@@ -1228,11 +1228,11 @@ public class ReadXml : MonoBehaviour
 
     public static void ReadTextRow(int inputTxtID,string[] value,string[] TableTitleValue)
     {
-        int RowNumber = 0;
+        int ColumnNumber = 0;
         int LineNumber = 0;
-        RowNumber = TableTitleValue.Length;
-        LineNumber = (value.Length / RowNumber);
-        for (int j = 0; j < RowNumber; j++)
+        ColumnNumber = TableTitleValue.Length;
+        LineNumber = (value.Length / ColumnNumber);
+        for (int j = 0; j < ColumnNumber; j++)
         {
             if (j == 0)
             {
@@ -1240,31 +1240,27 @@ public class ReadXml : MonoBehaviour
             }
             
         }
-        Read(inputTxtID,value, LineNumber, RowNumber, TableTitleValue);
+        Read(inputTxtID,value, LineNumber, ColumnNumber, TableTitleValue);
     }
 
-    public static void Read(int TableID,string[] value, int LineNumber, int RowNumber,string[] TitleValue)
+    public static void Read(int TableID,string[] value, int LineNumber, int ColumnNumber,string[] TitleValue)
     {
-        int Vaulee = 0;
-        string Vaulee2 = string.Empty;
         int Row = -1;
         for (int i = 0; i < value.Length; i++)
         {
-            if (i > RowNumber * 2 - 1)
+            if (i > ColumnNumber * 2 - 1)
             {
-                if (i % RowNumber == 0)
+                if (i % ColumnNumber == 0)
                 {
                     Row = Row + 1;
                 }
-                if (value[i % RowNumber].ToString() == "INT")
+                if (value[i % ColumnNumber] == "INT")
                 {
-                    Vaulee = int.Parse(value[i].ToString());
-                    ReadXml.SaveTabl(TableID, Row, TitleValue[i % RowNumber], Vaulee, string.Empty);
+                    ReadXml.SaveTabl(TableID, Row, TitleValue[i % ColumnNumber], int.Parse(value[i]), string.Empty);
                 }
-                else if (value[i % RowNumber].ToString() == "STRING")
+                else if (value[i % ColumnNumber] == "STRING")
                 {
-                    Vaulee2 = value[i].ToString();
-                    ReadXml.SaveTabl(TableID, Row, TitleValue[i % RowNumber], 5, Vaulee2);
+                    ReadXml.SaveTabl(TableID, Row, TitleValue[i % ColumnNumber], 5, value[i]);
                 }
                 else
                 {
@@ -1354,8 +1350,8 @@ public class ReadXml : MonoBehaviour
             /// <summary>
             /// 道具掉落组表
             /// </summary>
-            RewardGroup = Resources.Load("data/RewardGroup") as TextAsset; //表格v
-            TableValue = RewardGroup.ToString();
+            RewardGroupTextAsset = Resources.Load("data/RewardGroup") as TextAsset; //表格v
+            TableValue = RewardGroupTextAsset.ToString();
             SplitTable(TableValue);
             ReadTextRow(RewardGroupTableID, TableTmp1, RewardGroupTitleStruct);
 

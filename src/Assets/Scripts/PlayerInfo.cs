@@ -331,7 +331,7 @@ public class PlayerInfo : MonoBehaviour
             ((TaskVaule)TaskList[0]).ResetTaskObjUI();
         }
         int QuestiobNum = 0;
-        int YNum = 0;
+        int RechargeTaskNum = 0;
 
         for (int i = 0; i < TaskList.Count; i++)
         {
@@ -341,15 +341,15 @@ public class PlayerInfo : MonoBehaviour
             }
             else
             {
-                YNum++;
+                RechargeTaskNum++;
             }
         }
 
         GameUI.TaskUIPanel.TaskListPanl.GetComponent<RectTransform>().sizeDelta = new Vector2(427, (QuestiobNum + 1) * 78);
         GameUI.TaskUIPanel.TaskListPanl.transform.localPosition = new Vector3(0, (QuestiobNum + 1) * -78 * 0.5f, 0);
 
-        GameUI.ShopUIPanel.ShopRechargeRewardListPanl.GetComponent<RectTransform>().sizeDelta = new Vector2(427, (YNum + 1) * 78);
-        GameUI.ShopUIPanel.ShopRechargeRewardListPanl.transform.localPosition = new Vector3(0, (YNum + 1) * -78 * 0.5f, 0);
+        GameUI.ShopUIPanel.ShopRechargeRewardListPanl.GetComponent<RectTransform>().sizeDelta = new Vector2(427, (RechargeTaskNum + 1) * 78);
+        GameUI.ShopUIPanel.ShopRechargeRewardListPanl.transform.localPosition = new Vector3(0, (RechargeTaskNum + 1) * -78 * 0.5f, 0);
         //登录数据
         LoginNum++;
         TiliChange(0);
@@ -508,19 +508,19 @@ public class PlayerInfo : MonoBehaviour
             //通过上次退出秒数恢复体力
             //值的更行
             int OldTiLi = NowTiLi;
-            int num = (hour - ComputerHour) * 60 * 60 / (int)TiLiCD;
+            int num = (hour - ComputerHour) * 60 * 60 / TiLiCD;
             NowTiLi += num;
             //单位秒的计算
             num = (min - ComputerMin) * 60;
             while (num >= TiLiCD)
             {
                 TiliChange(1);
-                num = (int)(num - TiLiCD);
+                num = num - TiLiCD;
             }
             while (num <= TiLiCD * -1)
             {
                 TiliChange(-1);
-                num = (int)(num + TiLiCD);
+                num = num + TiLiCD;
             }
             TiLiTime -= num;
             //恢复不超过上限

@@ -60,8 +60,8 @@ public class SaveBattle : MonoBehaviour {
 			SaveHeroList();
 			SaveTaskOver();
 			SaveTask();
-			SvenRedeecodeUseList();
-			MoneyList();
+			SaveRedeecodeUseList();
+			SaveMoneyList();
 
 			sw.Close();
 			sw.Dispose();
@@ -70,7 +70,7 @@ public class SaveBattle : MonoBehaviour {
 
 	}
 
-	public void MoneyList()
+	public void SaveMoneyList()
 	{
 		sw.WriteLine("");
 		sw.Write("7"+"±");
@@ -81,7 +81,7 @@ public class SaveBattle : MonoBehaviour {
 		}
 	}
 
-	public void SvenRedeecodeUseList()
+	public void SaveRedeecodeUseList()
 	{
 		sw.WriteLine("");
 		sw.Write("6"+"±");
@@ -456,7 +456,6 @@ public class SaveBattle : MonoBehaviour {
 
 	void LoadMoneyList(string[] Table)
 	{
-		int UpNum =1;
 		PlayerInfo.moneylist = new System.Collections.Generic.List<int>();
 		for(int i=0;i<Table.Length;i++)
 		{
@@ -469,7 +468,6 @@ public class SaveBattle : MonoBehaviour {
 
 	void LoadRedeecodeUseList(string[] Table)
 	{
-		int UpNum =1;
 		PlayerInfo.RedeecodeUseList = new ArrayList();
 		for(int i=0;i<Table.Length;i++)
 		{
