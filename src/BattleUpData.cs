@@ -73,18 +73,18 @@ public class BattleUpData : MonoBehaviour
 		{
 			for (int i = 0; i < PlayerInfo.GameUI.BattleUIObj.BattleMapList.Length; i++)
 			{
-				PlayerInfo.GameUI.BattleUIObj.BattleMapList[i].transform.localPosition = new Vector3(PlayerInfo.GameUI.BattleUIObj.BattleMapList[i].transform.localPosition.x - Time.deltaTime * (float)MoveX, PlayerInfo.GameUI.BattleUIObj.BattleMapList[i].transform.localPosition.y - Time.deltaTime * (float)MoveY, PlayerInfo.GameUI.BattleUIObj.BattleMapList[i].transform.localPosition.z);
+				PlayerInfo.GameUI.BattleUIObj.BattleMapList[i].transform.localPosition = new Vector3(PlayerInfo.GameUI.BattleUIObj.BattleMapList[i].transform.localPosition.x - Time.deltaTime * MoveX, PlayerInfo.GameUI.BattleUIObj.BattleMapList[i].transform.localPosition.y - Time.deltaTime * MoveY, PlayerInfo.GameUI.BattleUIObj.BattleMapList[i].transform.localPosition.z);
 			}
 			int column = 0;
 			int row = 0;
 			for (int k = 0; k < PlayerInfo.GameUI.BattleUIObj.BattleMapList.Length; k++)
 			{
 				Vector3 mapPos = PlayerInfo.GameUI.BattleUIObj.BattleMapList[k].transform.localPosition;
-				if (mapPos.x <= (float)(-(column * 360)))
+				if (mapPos.x <= (-(column * 360)))
 				{
-					float x = PlayerInfo.GameUI.BattleUIObj.BattleMapList[k].transform.localPosition.x - (float)(360 - column * 360);
-					float y = PlayerInfo.GameUI.BattleUIObj.BattleMapList[k].transform.localPosition.y - (float)(-255 + column * 255);
-					PlayerInfo.GameUI.BattleUIObj.BattleMapList[k].transform.localPosition = new Vector3((float)(360 - 360 * (column + 30 - 30) + 1800) + x, (float)(-255 + 255 * (column + 30 - 30) + 1275) + y, 0f);
+					float x = PlayerInfo.GameUI.BattleUIObj.BattleMapList[k].transform.localPosition.x - (360 - column * 360);
+					float y = PlayerInfo.GameUI.BattleUIObj.BattleMapList[k].transform.localPosition.y - (-255 + column * 255);
+					PlayerInfo.GameUI.BattleUIObj.BattleMapList[k].transform.localPosition = new Vector3((360 - 360 * (column + 30 - 30) + 1800) + x, (-255 + 255 * (column + 30 - 30) + 1275) + y, 0f);
 				}
 				column++;
 				if (column == 6)
@@ -126,7 +126,7 @@ public class BattleUpData : MonoBehaviour
 		{
 			if (PlayerInfo.BattleHeroList[k].State == 4)
 			{
-				PlayerInfo.GameUI.BattleUIObj.BattlePlayeObjList[k].transform.localPosition = new Vector3(PlayerInfo.GameUI.BattleUIObj.BattlePlayeObjList[k].transform.localPosition.x - Time.deltaTime * (float)MoveX, PlayerInfo.GameUI.BattleUIObj.BattlePlayeObjList[k].transform.localPosition.y - Time.deltaTime * (float)MoveY, PlayerInfo.GameUI.BattleUIObj.BattlePlayeObjList[k].transform.localPosition.z);
+				PlayerInfo.GameUI.BattleUIObj.BattlePlayeObjList[k].transform.localPosition = new Vector3(PlayerInfo.GameUI.BattleUIObj.BattlePlayeObjList[k].transform.localPosition.x - Time.deltaTime * MoveX, PlayerInfo.GameUI.BattleUIObj.BattlePlayeObjList[k].transform.localPosition.y - Time.deltaTime * MoveY, PlayerInfo.GameUI.BattleUIObj.BattlePlayeObjList[k].transform.localPosition.z);
 			}
 		}
 		if (ATKState != -1 && PlayerInfo.BattleHeroList[ATKState].State == 6)
@@ -426,8 +426,8 @@ public class BattleUpData : MonoBehaviour
 					{
 						dirY = 0;
 					}
-					float stepX = Time.deltaTime * 300f * (float)dirX;
-					float stepY = Time.deltaTime * 300f * (float)dirY;
+					float stepX = Time.deltaTime * 300f * dirX;
+					float stepY = Time.deltaTime * 300f * dirY;
 					if (dirX == -1)
 					{
 						Vector3 checkPos = PlayerInfo.GameUI.BattleUIObj.BattlePlayeObjList[ATKState].transform.localPosition;
@@ -512,8 +512,8 @@ public class BattleUpData : MonoBehaviour
 			{
 				dirY = 0;
 			}
-			float stepX = Time.deltaTime * 300f * (float)dirX;
-			float stepY = Time.deltaTime * 300f * (float)dirY;
+			float stepX = Time.deltaTime * 300f * dirX;
+			float stepY = Time.deltaTime * 300f * dirY;
 			if (dirX == -1)
 			{
 				Vector3 checkPos = PlayerInfo.GameUI.BattleUIObj.BattlePlayeObjList[ATKState].transform.localPosition;

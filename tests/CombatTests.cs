@@ -1,4 +1,4 @@
-// Jobs 11 (combat) and 12 (stamina), played through the start with the tutorial's first hero.
+// Combat and stamina, played through the start with the tutorial's first hero.
 using System;
 using System.IO;
 using System.Linq;

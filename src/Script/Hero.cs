@@ -47,7 +47,7 @@ public class Hero : MonoBehaviour
     private int _HeroDebuffResistance = 0; /// -5000-0
     private int _HeroDebuffResult = 0;
     private int _HeroDebuffTime = 0;
-    public float GetHeroAtkCD(Hero HeroObj, int HeroID)
+    public float GetHeroAtkCD(Hero HeroObj, int ATKID)
     {
         float CD = 3.0f;
         if (HeroObj.HeroID != -1)
@@ -58,13 +58,12 @@ public class Hero : MonoBehaviour
                 {
                     if (HeroObj.SkillList[j].SkillEffectID == 10004)
                     {
-                        float xx = 1.0f + HeroObj.SkillList[j].SkillVaule1 / 1000.0f;
-                        Debug.Log("被动技能攻速降低：" + GetATKCDCorrect(HeroID));
+                        Debug.Log("被动技能攻速降低：" + GetATKCDCorrect(ATKID));
                         CD = CD * (1.0f + HeroObj.SkillList[j].SkillVaule1 / 1000.0f);
                     }
                 }
             }
-            CD = CD * (1 + HeroObj.HeroDebuffResistance / 10000.0f) * GetATKCDCorrect(HeroID);
+            CD = CD * (1 + HeroObj.HeroDebuffResistance / 10000.0f) * GetATKCDCorrect(ATKID);
         }
         return CD;
     }
@@ -93,7 +92,6 @@ public class Hero : MonoBehaviour
             {
                 if (HeroObj.SkillList[j].SkillEffectID == 10005)
                 {
-                    float x = HeroObj.SkillList[j].SkillVaule1 / 1000.0f;
                     Add += (HeroObj.SkillList[j].SkillVaule1 / 1000.0f);
                 }
             }
@@ -116,7 +114,6 @@ public class Hero : MonoBehaviour
         float XunFuCorrect = 1.0f;                                              //技能修正
         float PassiveCorrect = 1.0f;                                            //攻King受到伤害降低
         float DefCorrect = 1.0f;                                                //防ing受到伤害增加
-        float NoHurt = 1.0f + AtkHero.HeroResurrection / 10000.0f;              //免疫伤害
         float skills = 1.0f;
         SKillcorrect = GetSkillCorrect(AtkHero);                                //获取技元系数
         if (AtkHero.SkillState != -1)
@@ -129,7 +126,7 @@ public class Hero : MonoBehaviour
         skills = GetPassiveskills(DefHero);                     //获取技间衰减
         Correctcorrect = GetATKBuffCorrect(AtkHeroID);          //获取基础伤害增益
 
-        DefCorrect = GetDefPassiveCorrect(DefHeroID);
+        DefCorrect = GetDefBuffCorrect(DefHeroID);
 
         if (CriticalState == 1)
         {
@@ -139,26 +136,26 @@ public class Hero : MonoBehaviour
         DefHero.HeroBattleNowHP -= HeroHurt;
         if (DefHero.HeroBattleNowHP <= 0)       //目标死亡
         {
-            float MM = AtkHero.HeroBattleHP * AtkHero.HeroKillEnemy / 10000;
-            if (MM != 0)
+            float KillVaule = AtkHero.HeroBattleHP * AtkHero.HeroKillEnemy / 10000;
+            if (KillVaule != 0)
             {
-                AtkHero.HeroBattleNowHP += (int)MM;
+                AtkHero.HeroBattleNowHP += (int)KillVaule;
                 if (AtkHero.HeroBattleNowHP > AtkHero.GetBattleHP(AtkHero))
                 {
                     AtkHero.HeroBattleNowHP = AtkHero.GetBattleHP(AtkHero);
                 }
-                PlayerInfo.GameUI.BattleUIObj.CreatDamageText(AtkHeroID, (int)MM, 2, 2, TimeCD);
+                PlayerInfo.GameUI.BattleUIObj.CreatDamageText(AtkHeroID, (int)KillVaule, 2, 2, TimeCD);
             }
         }
-        int HeroType = 1;
-        int XXXXX = 0;
+        int DamageType = 1;
+        int BloodVaule = 0;
         if (HeroHurt >= 0)
         {
-            HeroType = 1;
+            DamageType = 1;
             float X = AtkHero.HeroATKBlood / 10000.0f;
             if (AtkHero.HeroATKBlood > 0)
             {
-                XXXXX = (int)(HeroHurt * X);
+                BloodVaule = (int)(HeroHurt * X);
                 AtkHero.HeroBattleNowHP += (int)(HeroHurt * X);
                 if (AtkHero.HeroBattleNowHP > AtkHero.GetBattleHP(AtkHero))
                 {
@@ -168,15 +165,15 @@ public class Hero : MonoBehaviour
         }
         else
         {
-            HeroType = 2;
+            DamageType = 2;
         }
-        if (XXXXX != 0)
+        if (BloodVaule != 0)
         {
-            PlayerInfo.GameUI.BattleUIObj.CreatDamageText(AtkHeroID, XXXXX, 2, 2, TimeCD);        //吸血显示
+            PlayerInfo.GameUI.BattleUIObj.CreatDamageText(AtkHeroID, BloodVaule, 2, 2, TimeCD);        //吸血显示
         }
         if (HeroHurt != 0)
         {
-            PlayerInfo.GameUI.BattleUIObj.CreatDamageText(DefHeroID, HeroHurt, CriticalState, HeroType, TimeCD);
+            PlayerInfo.GameUI.BattleUIObj.CreatDamageText(DefHeroID, HeroHurt, CriticalState, DamageType, TimeCD);
         }
     }
     private float GetATKBuffCorrect(int atkHeroID)
@@ -195,7 +192,7 @@ public class Hero : MonoBehaviour
         }
         return corect;
     }
-    private float GetDefPassiveCorrect(int DefHeroID)
+    private float GetDefBuffCorrect(int DefHeroID)
     {
         float Correct = 1;
         for (int i = 0; i < BattleUpData.BuffList.Count; i++)
@@ -266,21 +263,21 @@ public class Hero : MonoBehaviour
     }
     public Hero CreatHero(int HeroType, int ID, int RedName, int PobLevel, int SkillMinNum, int SkillMaxNum)           //生成一个英雄  // HeroType 1 玩家可选择      2 野蛮人 伙伴  3 敌人           ID 英雄ID  Redname 是否为红将   PobLevel 英雄等级  SkillNum 英雄技能数量
     {
-        Hero HeroList = new Hero();
-        HeroList.HeroSuitType = new int[3];
-        HeroList.HeroSuitVaule = new int[3];
-        HeroList.HeroSuitName = new string[3];
-        HeroList.RedName = RedName;
+        Hero CreatHeroObj = new Hero();
+        CreatHeroObj.HeroSuitType = new int[3];
+        CreatHeroObj.HeroSuitVaule = new int[3];
+        CreatHeroObj.HeroSuitName = new string[3];
+        CreatHeroObj.RedName = RedName;
         int Xs = 1;
-        int Max;
-        for (int i = 0; i < HeroList.HeroSuitType.Length; i++)
+        int SuitNum;
+        for (int i = 0; i < CreatHeroObj.HeroSuitType.Length; i++)
         {
-            HeroList.HeroSuitType[i] = ReadXml.HeroSuitID[PlayerInfo.RandomNum.Random(0, ReadXml.HeroSuitID.Length - 1)];           //随机生成3套装
+            CreatHeroObj.HeroSuitType[i] = ReadXml.HeroSuitID[PlayerInfo.RandomNum.Random(0, ReadXml.HeroSuitID.Length - 1)];           //随机生成3套装
             for (int j = 0; j < ReadXml.HeroSuitID.Length; j++)
             {
-                if (ReadXml.HeroSuitID[j] == HeroList.HeroSuitType[i])
+                if (ReadXml.HeroSuitID[j] == CreatHeroObj.HeroSuitType[i])
                 {                                                                                                                   //查找到对应 ID
-                    HeroList.HeroSuitName[i] = ReadXml.HeroSuitName[j];
+                    CreatHeroObj.HeroSuitName[i] = ReadXml.HeroSuitName[j];
                     if (ReadXml.HeroSuitMin[j] < 0)
                     {                        
                         Xs = -1;
@@ -289,8 +286,8 @@ public class Hero : MonoBehaviour
                     {
                         Xs = 1;
                     }
-                    Max = PlayerInfo.RandomNum.Random(ReadXml.HeroSuitMin[j] * Xs, ReadXml.HeroSuitMax[j] * Xs);
-                    HeroList.HeroSuitVaule[i] = Max * Xs;
+                    SuitNum = PlayerInfo.RandomNum.Random(ReadXml.HeroSuitMin[j] * Xs, ReadXml.HeroSuitMax[j] * Xs);
+                    CreatHeroObj.HeroSuitVaule[i] = SuitNum * Xs;
                 }
             }
         }                          //套装赋值
@@ -301,59 +298,59 @@ public class Hero : MonoBehaviour
                 int Red;
                 if (HeroType == 1)
                 {
-                    HeroList.HeroUID = PlayerInfo.HeroSumNum;
+                    CreatHeroObj.HeroUID = PlayerInfo.HeroSumNum;
                     PlayerInfo.HeroSumNum++;
                     Red = PlayerInfo.RandomNum.Random(0, 10000);
                     if (Red < 100)
                     {
-                        HeroList.RedName = 1;
+                        CreatHeroObj.RedName = 1;
                     }
                 }
-                HeroList.HeroID = ReadXml.HeroID[j];
-                HeroList.HeroName = ReadXml.HeroName[j];
-                HeroList.HeroLevel = PobLevel;
-                HeroList.HeroNowExp = 0;
-                HeroList.HeroHeadImage = ReadXml.HeroHeadImage[j];                                              
+                CreatHeroObj.HeroID = ReadXml.HeroID[j];
+                CreatHeroObj.HeroName = ReadXml.HeroName[j];
+                CreatHeroObj.HeroLevel = PobLevel;
+                CreatHeroObj.HeroNowExp = 0;
+                CreatHeroObj.HeroHeadImage = ReadXml.HeroHeadImage[j];                                              
                 for (int y = 0; y < ReadXml.HeroLevelID.Length; y++)
                 {
                     //获得 升级所需经
                     if (ReadXml.HeroLevelID[y] == PobLevel)
                     {
-                        HeroList.HeroExp = ReadXml.HeroLevelNeedExp[y];
+                        CreatHeroObj.HeroExp = ReadXml.HeroLevelNeedExp[y];
                     }
                 }
                 if (PobLevel == 100)
                 {
-                    HeroList.HeroExp = 1000000000;
+                    CreatHeroObj.HeroExp = 1000000000;
                 }
-                HeroList.HeroBaseATKHP = ReadXml.HeroAttribute[j];                                              //获得武力系数    
-                HeroList.HeroATK = 100;
-                HeroList.HeroHP = 100;
+                CreatHeroObj.HeroBaseATKHP = ReadXml.HeroAttribute[j];                                              //获得武力系数    
+                CreatHeroObj.HeroATK = 100;
+                CreatHeroObj.HeroHP = 100;
                 for (int y = 0; y < ReadXml.HeroATKHPID.Length; y++)
                 {
-                    if (HeroList.HeroBaseATKHP == ReadXml.HeroATKHPID[y])
+                    if (CreatHeroObj.HeroBaseATKHP == ReadXml.HeroATKHPID[y])
                     {
                         //获得 攻击力
-                        HeroList.HeroATK = PlayerInfo.RandomNum.Random((int)(ReadXml.HeroATK[y] * 0.95f), ReadXml.HeroATK[y]) / 100 * PobLevel;
-                        HeroList.HeroHP = PlayerInfo.RandomNum.Random((int)(ReadXml.HeroHP[y] * 0.95f), ReadXml.HeroHP[y]) / 100 * PobLevel;
-                        if (HeroList.RedName == 1)
+                        CreatHeroObj.HeroATK = PlayerInfo.RandomNum.Random((int)(ReadXml.HeroATK[y] * 0.95f), ReadXml.HeroATK[y]) / 100 * PobLevel;
+                        CreatHeroObj.HeroHP = PlayerInfo.RandomNum.Random((int)(ReadXml.HeroHP[y] * 0.95f), ReadXml.HeroHP[y]) / 100 * PobLevel;
+                        if (CreatHeroObj.RedName == 1)
                         {
-                            HeroList.HeroATK *= 3;
-                            HeroList.HeroHP *= 3;
+                            CreatHeroObj.HeroATK *= 3;
+                            CreatHeroObj.HeroHP *= 3;
                         }
                     }
                 }
-                HeroList.HeroATKType = ReadXml.HeroATKType[j];
-                HeroList.HeroATKState = ReadXml.HeroElement[j];
-                HeroList.HeroTeam = ReadXml.HeroTeam[j];
+                CreatHeroObj.HeroATKType = ReadXml.HeroATKType[j];
+                CreatHeroObj.HeroATKState = ReadXml.HeroElement[j];
+                CreatHeroObj.HeroTeam = ReadXml.HeroTeam[j];
                 int SkillNum = 1;
-                int rrr = PlayerInfo.RandomNum.Random(0, 10000);
+                int RandNum = PlayerInfo.RandomNum.Random(0, 10000);
                 if (SkillMinNum != -1)
                 {
                     SkillNum = SkillMinNum;
                     if (SkillMaxNum == 3)
                     {
-                        if (rrr >= 9000)
+                        if (RandNum >= 9000)
                         {
                             SkillNum = 3;
                         }
@@ -369,21 +366,21 @@ public class Hero : MonoBehaviour
                 }
                 else
                 {
-                    if (rrr >= 5000)
+                    if (RandNum >= 5000)
                     {
                         SkillNum = 2;
                     }
-                    if (rrr >= 9000)
+                    if (RandNum >= 9000)
                     {
                         SkillNum = 3;
                     }
                 }               
-                HeroList.SkillList = new Skill[SkillNum];                                                       //获得英雄技能数量
+                CreatHeroObj.SkillList = new Skill[SkillNum];                                                       //获得英雄技能数量
                 int SkillID = 0;
                 for (int i = 0; i < SkillNum; i++)
                 {
-                    rrr = PlayerInfo.RandomNum.Random(0, 10000);
-                    if (rrr >= 9500)
+                    RandNum = PlayerInfo.RandomNum.Random(0, 10000);
+                    if (RandNum >= 9500)
                     {
                         SkillID = RewardGroup.GetItem(ReadXml.HeroSkill2[j]);
                         //获得技能组
@@ -393,34 +390,34 @@ public class Hero : MonoBehaviour
                         //获得技能组
                         SkillID = RewardGroup.GetItem(ReadXml.HeroSkill1[j]);
                     }                    
-                    HeroList.SkillList[i] = new Skill();
-                    HeroList.SkillList[i] = HeroList.SkillList[i].CreatSkill(SkillID);
+                    CreatHeroObj.SkillList[i] = new Skill();
+                    CreatHeroObj.SkillList[i] = CreatHeroObj.SkillList[i].CreatSkill(SkillID);
                 }
             }
         }                                        //赋值英雄
-        HeroList.EquipListState = new bool[9];
-        for (int y = 0; y < HeroList.EquipListState.Length; y++)
+        CreatHeroObj.EquipListState = new bool[9];
+        for (int y = 0; y < CreatHeroObj.EquipListState.Length; y++)
         {
-            HeroList.EquipListState[y] = false;
+            CreatHeroObj.EquipListState[y] = false;
         }                                          //初始化赋值
-        HeroList.EquipListBagID = new EquipVaule[9];
-        HeroList.EquipListType = new int[9];
-        HeroList.EquipListType = GetEquipListType(HeroList.HeroATKType);                                     //获得对应装备类型
-        HeroList.EquipListState = GetEquipListState(HeroList.HeroLevel);                                     //根据等级获得装备栏坑位
-        for (int y = 0; y < HeroList.EquipListState.Length; y++)
+        CreatHeroObj.EquipListBagID = new EquipVaule[9];
+        CreatHeroObj.EquipListType = new int[9];
+        CreatHeroObj.EquipListType = GetEquipListType(CreatHeroObj.HeroATKType);                                     //获得对应装备类型
+        CreatHeroObj.EquipListState = GetEquipListState(CreatHeroObj.HeroLevel);                                     //根据等级获得装备栏坑位
+        for (int y = 0; y < CreatHeroObj.EquipListState.Length; y++)
         {
-            HeroList.EquipListBagID[y] = new EquipVaule();
+            CreatHeroObj.EquipListBagID[y] = new EquipVaule();
         }
         ResetHeroBattleAttribute();
-        ResHeroBattleOther(HeroList);
-        HeroList.HeroBattleATK = GetBattleATK(HeroList);
-        HeroList.HeroBattleHP = GetBattleHP(HeroList);
+        ResHeroBattleOther(CreatHeroObj);
+        CreatHeroObj.HeroBattleATK = GetBattleATK(CreatHeroObj);
+        CreatHeroObj.HeroBattleHP = GetBattleHP(CreatHeroObj);
 
         if (HeroType == 1)
         {
             PlayerInfo.SaveGame.SaveButton();
         }
-        return HeroList;
+        return CreatHeroObj;
     }
     public void ResetHeroSkill(Hero HeroObj)                                                                //重置技能
     {
@@ -431,13 +428,13 @@ public class Hero : MonoBehaviour
             {
                 PlayerInfo.DebugLog("1");
                 int SkillNum = HeroObj.SkillList.Length;
-                int rrr = 0;
+                int RandNum = 0;
                 HeroObj.SkillList = new Skill[SkillNum];                                                       
                 int SkillID = 0;
                 for (int j = 0; j < SkillNum; j++)
                 {
-                    rrr = PlayerInfo.RandomNum.Random(0, 10000);
-                    if (rrr >= 9500)
+                    RandNum = PlayerInfo.RandomNum.Random(0, 10000);
+                    if (RandNum >= 9500)
                     {
                         SkillID = RewardGroup.GetItem(ReadXml.HeroSkill2[i]);
                     }
@@ -488,7 +485,6 @@ public class Hero : MonoBehaviour
             {
                 if (HeroObj.SkillList[i].SkillEffectID == 10006)
                 {
-                    float V = HeroObj.SkillList[i].SkillVaule1;
                     Num += HeroObj.SkillList[i].SkillVaule1;
                 }
             }
@@ -500,7 +496,6 @@ public class Hero : MonoBehaviour
             {
                 if (HeroObj.SkillList[i].SkillEffectID == 10007)
                 {
-                    float V = HeroObj.SkillList[i].SkillVaule1;
                     Num2 += HeroObj.SkillList[i].SkillVaule1;
                 }
             }
@@ -776,7 +771,6 @@ public class Hero : MonoBehaviour
             {
                 if (HeroObj.SkillList[j].SkillEffectID == 10001)
                 {
-                    float x = 1.0f + HeroObj.SkillList[j].SkillVaule1 / 1000.0f;
                     AtkBattle = (int)(AtkBattle * (1.0f + HeroObj.SkillList[j].SkillVaule1 / 1000.0f));
                 }
             }
@@ -834,7 +828,6 @@ public class Hero : MonoBehaviour
             {
                 if (HeroObj.SkillList[j].SkillEffectID == 10002)
                 {
-                    float x = 1.0f + HeroObj.SkillList[j].SkillVaule1 / 1000.0f;
                     HpBattle = (int)(HpBattle * (1.0f + HeroObj.SkillList[j].SkillVaule1 / 1000.0f));
                 }
             }
@@ -874,36 +867,36 @@ public class Hero : MonoBehaviour
         return HpBattle;
     }
 
-    public int[] GetEquipListType(int HeroType)             //1 偏攻 2 偏防 3 都行         
+    public int[] GetEquipListType(int ATKType)             //1 偏攻 2 偏防 3 都行         
     {
-        int[] NewEquipListBagID = new int[9];
-        int EquipType = 5000;
-        if (HeroType == 1)//近
+        int[] NewEquipListType = new int[9];
+        int ATKChance = 5000;
+        if (ATKType == 1)//近
         {
-            EquipType = 3500;
+            ATKChance = 3500;
         }
         else
         {
-            EquipType = 6500;
+            ATKChance = 6500;
         }
-        int rrr = 10000;
-        for (int i = 0; i < NewEquipListBagID.Length; i++)
+        int RandNum = 10000;
+        for (int i = 0; i < NewEquipListType.Length; i++)
         {
-            rrr = PlayerInfo.RandomNum.Random(0, 10000);
-            if (rrr <= 500)
+            RandNum = PlayerInfo.RandomNum.Random(0, 10000);
+            if (RandNum <= 500)
             {
-                NewEquipListBagID[i] = 3;
+                NewEquipListType[i] = 3;
             }
-            else if (rrr <= EquipType)
+            else if (RandNum <= ATKChance)
             {
-                NewEquipListBagID[i] = 1;
+                NewEquipListType[i] = 1;
             }
             else
             {
-                NewEquipListBagID[i] = 2;
+                NewEquipListType[i] = 2;
             }
         }
-        return NewEquipListBagID;
+        return NewEquipListType;
     }
     public bool[] GetEquipListState(int HeroLevel)                          //开启装备栏
     {

@@ -65,31 +65,31 @@ public class BattleUI : MonoBehaviour {
 
         GameObject DamageNumText = DamageNumCanvas.transform.Find("LostHPNum").gameObject;
         DamageNumText.transform.localPosition = new Vector3(-30, 0, 0);//数字在画布上的位置
-        string temp = string.Empty;
+        string CritText = string.Empty;
         if (CritType == 1)
         {
-            temp = "暴击";
+            CritText = "暴击";
         }
         else
         {
-            temp = string.Empty;
+            CritText = string.Empty;
         }
-        string temp2 = string.Empty;
+        string SignText = string.Empty;
         if (DamageType == 1)
         {
-            temp2 = "-";
+            SignText = "-";
             DamageNumText.GetComponent<Text>().color = new Color(1, 0, 0, 1);
         }
         else
         {
-            temp2 = "+";
+            SignText = "+";
             DamageNumText.GetComponent<Text>().color = new Color(0, 1, 0, 1);
             if (DamageVaule <= 0)
             {
                 DamageVaule = DamageVaule * (-1);
             }
         }
-        DamageNumText.GetComponent<Text>().text = temp + temp2 + DamageVaule;//数字的值
+        DamageNumText.GetComponent<Text>().text = CritText + SignText + DamageVaule;//数字的值
 
         DamageNumText.SetActive(false);//默认隐藏数字
 
@@ -189,33 +189,33 @@ public class BattleUI : MonoBehaviour {
             temp.BattleSkillTitleTime[i] = 0;//武将技能发动名字时间
             temp.BattleSkillTitleImage[i].SetActive(false);//隐藏武将技能发动名字
 
-            Vector3 temp1 = new Vector3(0, 0, 0);
+            Vector3 HeroPoint = new Vector3(0, 0, 0);
             switch (i)//武将位置
             {
                 case 0:
-                    temp1 = new Vector3(-61, 345, 0);
+                    HeroPoint = new Vector3(-61, 345, 0);
                     break;
                 case 1:
-                    temp1 = new Vector3(-206, 18, 0);
+                    HeroPoint = new Vector3(-206, 18, 0);
                     break;
                 case 2:
-                    temp1 = new Vector3(-45, 138, 0);
+                    HeroPoint = new Vector3(-45, 138, 0);
                     break;
                 case 3:
                     temp.BattlePlayeObjListHPImage[i].color = new Color(1, 0, 0, 1);
-                    temp1 = new Vector3(226, 253, 0);
+                    HeroPoint = new Vector3(226, 253, 0);
                     break;
                 case 4:
-                    temp1 = new Vector3(206, 39, 0);
+                    HeroPoint = new Vector3(206, 39, 0);
                     temp.BattlePlayeObjListHPImage[i].color = new Color(1, 0, 0, 1);
                     break;
                 case 5:
                     temp.BattlePlayeObjListHPImage[i].color = new Color(1, 0, 0, 1);
-                    temp1 = new Vector3(40, -103, 0);
+                    HeroPoint = new Vector3(40, -103, 0);
                     break;
             }
-            temp.BattlePlayeObjList[i].transform.localPosition = new Vector3(temp1.x, temp1.y, temp1.z);//武将位置
-            temp.BattlePlayeObjListPoint[i] = new Vector3(temp1.x, temp1.y, temp1.z);//备份武将初始位置，用作移动到指定位置
+            temp.BattlePlayeObjList[i].transform.localPosition = new Vector3(HeroPoint.x, HeroPoint.y, HeroPoint.z);//武将位置
+            temp.BattlePlayeObjListPoint[i] = new Vector3(HeroPoint.x, HeroPoint.y, HeroPoint.z);//备份武将初始位置，用作移动到指定位置
             temp.BattlePlayeObjList[i].SetActive(false);//默认隐藏
         }
 
@@ -469,42 +469,40 @@ public class BattleUI : MonoBehaviour {
     public void LoadMonster(int BattleID)
     {
         Hero temp = new Hero();
-        int temp1 = 11;
-        int temp2 = 0;
-        int temp3 = 100;
+        int EmenyID = 11;
+        int MonsterLevel = 100;
 
         for (int i = 0; i < ReadXml.CombatNudeEmenyID.Length; i++)
         {
             if (ReadXml.CombatNudeID[i] == PlayerInfo.NowCombatNudePageID && ReadXml.CombatNudeSonID[i] == BattleID)
             {
-                temp2 = i;
-                temp1 = ReadXml.CombatNudeEmenyID[i];
-                temp3 = ReadXml.CombatNudeDropLevelExp[i];
+                EmenyID = ReadXml.CombatNudeEmenyID[i];
+                MonsterLevel = ReadXml.CombatNudeDropLevelExp[i];
                 break;
             }
 
         }
        
-        ArrayList temp11 = new ArrayList();
-        int temp22 = 1;
+        ArrayList MonsterRowList = new ArrayList();
+        int MonsterNum = 1;
 
         for (int i = 0; i < ReadXml.MonsterGroupID.Length; i++)
         {
-            if (ReadXml.MonsterGroupID[i] == temp1)
+            if (ReadXml.MonsterGroupID[i] == EmenyID)
             {
-                temp11.Add(i);
+                MonsterRowList.Add(i);
             }
         }
-        temp22 = ReadXml.MonsterNum[(int)temp11[0]];
+        MonsterNum = ReadXml.MonsterNum[(int)MonsterRowList[0]];
         int[] monsterID = new int[] { -1, -1, -1 };
-        int[] monsterID2 = new int[] { -1, -1, -1 };
-        int temp33 = 0;
-        for (int i = 0; i < temp22; i++)
+        int[] monsterRows = new int[] { -1, -1, -1 };
+        int MonsterRow = 0;
+        for (int i = 0; i < MonsterNum; i++)
         {
-            temp33 = (int)temp11[PlayerInfo.RandomNum.Random(0, temp11.Count - 1)];
-            monsterID[i] = ReadXml.MonsterHeroID[temp33];
-            monsterID2[i] = temp33;
-            Debug.Log("temp3:" + temp33);
+            MonsterRow = (int)MonsterRowList[PlayerInfo.RandomNum.Random(0, MonsterRowList.Count - 1)];
+            monsterID[i] = ReadXml.MonsterHeroID[MonsterRow];
+            monsterRows[i] = MonsterRow;
+            Debug.Log("temp3:" + MonsterRow);
         }
 
         for (int i = 0; i < monsterID.Length; i++)//怪物武将循环
@@ -512,75 +510,75 @@ public class BattleUI : MonoBehaviour {
             if (monsterID[i] != -1)//如果怪物阵上有怪物
             {
                 temp = new Hero();
-                temp = temp.CreatHero(2, monsterID[i],0, temp3, -1, -1);
-                int temp5=0;
-                int temp111 = 0;
+                temp = temp.CreatHero(2, monsterID[i],0, MonsterLevel, -1, -1);
+                int EquipNum=0;
+                int EquipQuality = 0;
                 for (int j = 0; j < PlayerInfo.LevelList.Length; j++)
                 {
-                    if (PlayerInfo.LevelList[j] <= temp3)
+                    if (PlayerInfo.LevelList[j] <= MonsterLevel)
                     {
-                        temp5++;
+                        EquipNum++;
                     }
                 }
-                int temp4= 1;
-                for (int j = 0; j < temp5; j++)
+                int EquipType= 1;
+                for (int j = 0; j < EquipNum; j++)
                 {
                     temp.EquipListBagID[j] = new EquipVaule();
                     if(j%2==0)
                     {
-                        temp4 = 1;
+                        EquipType = 1;
                     }
                     else
                     {
-                        temp4 = 2;
+                        EquipType = 2;
                     }
                     if(PlayerInfo.NowCombatNudePageID<4)
                     {
-                        temp111 = 0;
+                        EquipQuality = 0;
                     }
                     else if(PlayerInfo.NowCombatNudePageID < 7)
                     {
-                        temp111 = 1;
+                        EquipQuality = 1;
                     }
                     else if (PlayerInfo.NowCombatNudePageID < 10)
                     {
-                        temp111 = 2;
+                        EquipQuality = 2;
                     }
                     else  if (PlayerInfo.NowCombatNudePageID < 12)
                     {
-                        temp111 = 3;
+                        EquipQuality = 3;
                     }
                     
-                    temp.EquipListBagID[j] = temp.EquipListBagID[j].CreatEquip(temp3, temp4, temp111);
+                    temp.EquipListBagID[j] = temp.EquipListBagID[j].CreatEquip(MonsterLevel, EquipType, EquipQuality);
                 }
 
-                if (ReadXml.MonsterSkillCorrectType[monsterID2[i]] == 1)
+                if (ReadXml.MonsterSkillCorrectType[monsterRows[i]] == 1)
                 {
                     for (int j = 0; j < temp.SkillList.Length; j++)
                     {
                         temp.SkillList[j] = new Skill();
                     }
-                    if (ReadXml.MonsterSkillCorrect1[monsterID2[i]] != -1)
+                    if (ReadXml.MonsterSkillCorrect1[monsterRows[i]] != -1)
                     {
-                        temp.SkillList[0] = temp.SkillList[0].CreatSkill(ReadXml.MonsterSkillCorrect1[monsterID2[i]]);
+                        temp.SkillList[0] = temp.SkillList[0].CreatSkill(ReadXml.MonsterSkillCorrect1[monsterRows[i]]);
                     }
-                    if (ReadXml.MonsterSkillCorrect2[monsterID2[i]] != -1)
+                    if (ReadXml.MonsterSkillCorrect2[monsterRows[i]] != -1)
                     {
-                        temp.SkillList[1] = temp.SkillList[0].CreatSkill(ReadXml.MonsterSkillCorrect2[monsterID2[i]]);
+                        temp.SkillList[1] = temp.SkillList[0].CreatSkill(ReadXml.MonsterSkillCorrect2[monsterRows[i]]);
                     }
-                    if (ReadXml.MonsterSkillCorrect3[monsterID2[i]] != -1)
+                    if (ReadXml.MonsterSkillCorrect3[monsterRows[i]] != -1)
                     {
-                        temp.SkillList[2] = temp.SkillList[0].CreatSkill(ReadXml.MonsterSkillCorrect3[monsterID2[i]]);
+                        temp.SkillList[2] = temp.SkillList[0].CreatSkill(ReadXml.MonsterSkillCorrect3[monsterRows[i]]);
                     }
-                    if (ReadXml.MonsterSkillCorrect4[monsterID2[i]] != -1)
+                    if (ReadXml.MonsterSkillCorrect4[monsterRows[i]] != -1)
                     {
-                        temp.SkillList[3] = temp.SkillList[0].CreatSkill(ReadXml.MonsterSkillCorrect4[monsterID2[i]]);
+                        temp.SkillList[3] = temp.SkillList[0].CreatSkill(ReadXml.MonsterSkillCorrect4[monsterRows[i]]);
                     }
 
                 }
 
-                temp.HeroMonsterATKXIUZHENG = (float)ReadXml.MonsterATKCorrect[monsterID2[i]] / (1000);
-                temp.HeroMonsterHPXIUZHENG = (float)ReadXml.MonsterHPCorrect[monsterID2[i]] / (1000);
+                temp.HeroMonsterATKXIUZHENG = (float)ReadXml.MonsterATKCorrect[monsterRows[i]] / (1000);
+                temp.HeroMonsterHPXIUZHENG = (float)ReadXml.MonsterHPCorrect[monsterRows[i]] / (1000);
                 ///战斗的血量和攻击力计算
                 temp.HeroBattleHP = temp.GetBattleHP(temp);
                 temp.HeroBattleNowHP = temp.GetBattleHP(temp);
@@ -622,57 +620,55 @@ public class BattleUI : MonoBehaviour {
             PlayerInfo.PubNumChange(i, 1);
         }
         PlayerInfo.GameUI.BattleUIObj.BattleResultPanel.SetActive(true);//打开战斗结束界面
-        int temp1 = 11;
-        int temp2 = 0;
-        int temp3 = 100;
+        int CombatNudeRow = 0;
+        int MonsterLevel = 100;
         for (int i = 0; i < ReadXml.CombatNudeEmenyID.Length; i++)//战斗数据xml循环
         {
             if (ReadXml.CombatNudeID[i] == PlayerInfo.NowCombatNudePageID && ReadXml.CombatNudeSonID[i] == PlayerInfo.CombatNudeID)
             {
-                temp2 = i;
-                temp1 = ReadXml.CombatNudeEmenyID[i];
-                temp3 = ReadXml.CombatNudeDropLevelExp[i];
+                CombatNudeRow = i;
+                MonsterLevel = ReadXml.CombatNudeDropLevelExp[i];
                 break;
             }
         }
 
 
-        int temp4 = 0;
+        int DropExp = 0;
         for (int i = 0; i < ReadXml.HeroLevelID.Length; i++)//经验xml循环
         {
-            if (temp3 == ReadXml.HeroLevelID[i])
+            if (MonsterLevel == ReadXml.HeroLevelID[i])
             {
-                temp4 = ReadXml.HeroLevelDropExp[i];//取得该关卡掉落的经验
+                DropExp = ReadXml.HeroLevelDropExp[i];//取得该关卡掉落的经验
             }
         }
         if(OverID==2)//如果是逃跑
         {
-            temp4 = temp4 / 2;//减半
+            DropExp = DropExp / 2;//减半
         }
         //给战斗过的武将添加经验
         for (int i = 0; i < PlayerInfo.PlayerTeamList.Length; i++)//遍历玩家阵上武将id
         {
             Debug.Log("阵上的武将：" + PlayerInfo.PlayerTeamList[i]);
-            Hero temp5 = new Hero();
+            Hero TeamHero = new Hero();
             if (PlayerInfo.PlayerTeamList[i] != -1)//如果阵上有武将
             {
                 for (int j = 0; j < PlayerInfo.PlayerHeroList.Length; j++)//遍历玩家武将
                 {
                     if (PlayerInfo.PlayerHeroList[j].HeroUID == PlayerInfo.PlayerTeamList[i])
                     {
-                        temp5 = PlayerInfo.PlayerHeroList[j];//取得阵上的武将数据
+                        TeamHero = PlayerInfo.PlayerHeroList[j];//取得阵上的武将数据
 
                     }
                 }
                 ///展示战斗结束界面武将头像数据
                 PlayerInfo.GameUI.BattleUIObj.BattleResultHerolList[i].HeorHeadPanel.SetActive(true);//打开战斗结束武将头像UI的面板panel
-                PlayerInfo.GameUI.ResetHeroHeadPanel(0, 1, 2, temp5, PlayerInfo.PlayerTeamList[i], PlayerInfo.GameUI.BattleUIObj.BattleResultHerolList[i]);
+                PlayerInfo.GameUI.ResetHeroHeadPanel(0, 1, 2, TeamHero, PlayerInfo.PlayerTeamList[i], PlayerInfo.GameUI.BattleUIObj.BattleResultHerolList[i]);
                 //放到武将身上等级经验上升
-                PlayerInfo.GameUI.BattleUIObj.BattleResultHerolList[i].HeroEXPImage.fillAmount = (float)(temp5.HeroNowExp) / (float)(temp5.HeroExp);
-                temp5.HeroNowExp = temp5.HeroNowExp + temp4;//加经验
-                while (temp5.HeroNowExp >= temp5.HeroExp)//当经验够升级的话
+                PlayerInfo.GameUI.BattleUIObj.BattleResultHerolList[i].HeroEXPImage.fillAmount = (float)(TeamHero.HeroNowExp) / (float)(TeamHero.HeroExp);
+                TeamHero.HeroNowExp = TeamHero.HeroNowExp + DropExp;//加经验
+                while (TeamHero.HeroNowExp >= TeamHero.HeroExp)//当经验够升级的话
                 {
-                    temp5.HeroLevelup(temp5);//武将等级上升，循环知道等级上升完
+                    TeamHero.HeroLevelup(TeamHero);//武将等级上升，循环知道等级上升完
                 }
             }
             else//如果阵上没有武将
@@ -682,120 +678,120 @@ public class BattleUI : MonoBehaviour {
         }
         MainUI.ReSetMainPubUI();
 
-        int temp6 = PlayerInfo.RandomNum.Random(ReadXml.CombatNudeDropPubMinNum[temp2], ReadXml.CombatNudeDropPubMaxNum[temp2]);
-        int temp7 = 0;
-        int[] temp8 = new int[12];
-        for (int i = 0; i < temp8.Length; i++)
+        int DropNum = PlayerInfo.RandomNum.Random(ReadXml.CombatNudeDropPubMinNum[CombatNudeRow], ReadXml.CombatNudeDropPubMaxNum[CombatNudeRow]);
+        int RandNum = 0;
+        int[] DropPubList = new int[12];
+        for (int i = 0; i < DropPubList.Length; i++)
         {
-            temp8[i] = 0;
+            DropPubList[i] = 0;
         }
-        for (int i = 0; OverID == 1 && i < temp6; i++)//胜利时关卡信息里面掉落几件物品循环
+        for (int i = 0; OverID == 1 && i < DropNum; i++)//胜利时关卡信息里面掉落几件物品循环
         {
-            temp7 = PlayerInfo.RandomNum.Random(0, 100000);
-            Debug.Log("掉落的值：" + temp7);
+            RandNum = PlayerInfo.RandomNum.Random(0, 100000);
+            Debug.Log("掉落的值：" + RandNum);
             //掉落物品
-            if (temp7 < ReadXml.CombatNudePubL[temp2] / 5)
+            if (RandNum < ReadXml.CombatNudePubL[CombatNudeRow] / 5)
             {
-                temp8[0]++;
+                DropPubList[0]++;
                 PlayerInfo.PubListNum[0]++;
             }
-            else if (temp7 < ReadXml.CombatNudePubL[temp2] / 5 * 2)
+            else if (RandNum < ReadXml.CombatNudePubL[CombatNudeRow] / 5 * 2)
             {
-                temp8[1]++;
+                DropPubList[1]++;
                 PlayerInfo.PubListNum[1]++;
             }
-            else if (temp7 < ReadXml.CombatNudePubL[temp2] / 5 * 3)
+            else if (RandNum < ReadXml.CombatNudePubL[CombatNudeRow] / 5 * 3)
             {
-                temp8[2]++;
+                DropPubList[2]++;
                 PlayerInfo.PubListNum[2]++;
             }
-            else if (temp7 < ReadXml.CombatNudePubL[temp2] / 5 * 4)
+            else if (RandNum < ReadXml.CombatNudePubL[CombatNudeRow] / 5 * 4)
             {
-                temp8[3]++;
+                DropPubList[3]++;
                 PlayerInfo.PubListNum[3]++;
             }
-            else if (temp7 < ReadXml.CombatNudePubL[temp2] / 5 * 5)
+            else if (RandNum < ReadXml.CombatNudePubL[CombatNudeRow] / 5 * 5)
             {
-                temp8[4]++;
+                DropPubList[4]++;
                 PlayerInfo.PubListNum[4]++;
             }
-            else if (temp7 < ReadXml.CombatNudePubL[temp2] + ReadXml.CombatNudePubXL[temp2] / 5)
+            else if (RandNum < ReadXml.CombatNudePubL[CombatNudeRow] + ReadXml.CombatNudePubXL[CombatNudeRow] / 5)
             {
-                temp8[5]++;
+                DropPubList[5]++;
                 PlayerInfo.PubListNum[5]++;
             }
-            else if (temp7 < ReadXml.CombatNudePubL[temp2] + ReadXml.CombatNudePubXL[temp2] / 5 * 2)
+            else if (RandNum < ReadXml.CombatNudePubL[CombatNudeRow] + ReadXml.CombatNudePubXL[CombatNudeRow] / 5 * 2)
             {
-                temp8[6]++;
+                DropPubList[6]++;
                 PlayerInfo.PubListNum[6]++;
             }
-            else if (temp7 < ReadXml.CombatNudePubL[temp2] + ReadXml.CombatNudePubXL[temp2] / 5 * 3)
+            else if (RandNum < ReadXml.CombatNudePubL[CombatNudeRow] + ReadXml.CombatNudePubXL[CombatNudeRow] / 5 * 3)
             {
-                temp8[7]++;
+                DropPubList[7]++;
                 PlayerInfo.PubListNum[7]++;
             }
-            else if (temp7 < ReadXml.CombatNudePubL[temp2] + ReadXml.CombatNudePubXL[temp2] / 5 * 4)
+            else if (RandNum < ReadXml.CombatNudePubL[CombatNudeRow] + ReadXml.CombatNudePubXL[CombatNudeRow] / 5 * 4)
             {
-                temp8[8]++;
+                DropPubList[8]++;
                 PlayerInfo.PubListNum[8]++;
             }
-            else if (temp7 < ReadXml.CombatNudePubL[temp2] + ReadXml.CombatNudePubXL[temp2] / 5 * 5)
+            else if (RandNum < ReadXml.CombatNudePubL[CombatNudeRow] + ReadXml.CombatNudePubXL[CombatNudeRow] / 5 * 5)
             {
-                temp8[9]++;
+                DropPubList[9]++;
                 PlayerInfo.PubListNum[9]++;
             }
-            else if (temp7 < ReadXml.CombatNudePubL[temp2] + ReadXml.CombatNudePubXL[temp2] + ReadXml.CombatNudePubCL[temp2])
+            else if (RandNum < ReadXml.CombatNudePubL[CombatNudeRow] + ReadXml.CombatNudePubXL[CombatNudeRow] + ReadXml.CombatNudePubCL[CombatNudeRow])
             {
-                temp8[10]++;
+                DropPubList[10]++;
                 PlayerInfo.PubListNum[10]++;
             }
-            else if (temp7 < ReadXml.CombatNudePubL[temp2] + ReadXml.CombatNudePubXL[temp2] + ReadXml.CombatNudePubCL[temp2] + ReadXml.CombatNudePubCXL[temp2])
+            else if (RandNum < ReadXml.CombatNudePubL[CombatNudeRow] + ReadXml.CombatNudePubXL[CombatNudeRow] + ReadXml.CombatNudePubCL[CombatNudeRow] + ReadXml.CombatNudePubCXL[CombatNudeRow])
             {
-                temp8[11]++;
+                DropPubList[11]++;
                 PlayerInfo.PubListNum[11]++;
             }
         }
         //掉落装备数量
-        temp7 = PlayerInfo.RandomNum.Random(0, 100);
-        temp6 = 0;
-        if (temp7 < 10)
+        RandNum = PlayerInfo.RandomNum.Random(0, 100);
+        DropNum = 0;
+        if (RandNum < 10)
         {
-            temp6 = 3;
+            DropNum = 3;
         }
-        else if (temp7 < 40)
+        else if (RandNum < 40)
         {
-            temp6 = 2;
+            DropNum = 2;
         }
-        else if (temp7 < 100)
+        else if (RandNum < 100)
         {
-            temp6 = 1;
+            DropNum = 1;
         }
-        EquipVaule[] temp12 = new EquipVaule[3];
-        for (int i = 0; i < temp12.Length; i++)
+        EquipVaule[] DropEquipList = new EquipVaule[3];
+        for (int i = 0; i < DropEquipList.Length; i++)
         {
-            temp12[i] = new EquipVaule();
+            DropEquipList[i] = new EquipVaule();
         }
-        int temp13 = 1;
-        int temp14 = 1;
-        for (int i = 0; i < temp6; i++)
+        int EquipType = 1;
+        int EquipQuality = 1;
+        for (int i = 0; i < DropNum; i++)
         {
             Debug.Log("掉落装备数量：" + i);
-            temp12[i] = new EquipVaule();
-            temp13 = PlayerInfo.RandomNum.Random(1, 2);
-            temp7 = PlayerInfo.RandomNum.Random(0, 100);
-            if (temp7 < 10)
+            DropEquipList[i] = new EquipVaule();
+            EquipType = PlayerInfo.RandomNum.Random(1, 2);
+            RandNum = PlayerInfo.RandomNum.Random(0, 100);
+            if (RandNum < 10)
             {
-                temp14 = 3;
+                EquipQuality = 3;
             }
-            else if (temp7 < 40)
+            else if (RandNum < 40)
             {
-                temp14 = 2;
+                EquipQuality = 2;
             }
             else
             {
-                temp14 = 1;
+                EquipQuality = 1;
             }
-            temp12[i] = temp12[i].CreatEquip(ReadXml.CombatNudeDropLevelExp[temp2], temp13, temp14);
+            DropEquipList[i] = DropEquipList[i].CreatEquip(ReadXml.CombatNudeDropLevelExp[CombatNudeRow], EquipType, EquipQuality);
 
 
         }
@@ -805,31 +801,30 @@ public class BattleUI : MonoBehaviour {
             PlayerInfo.GameUI.BattleUIObj.BattleResultText.text = "战斗胜利";
             for (int i = 0; i < PlayerInfo.GameUI.BattleUIObj.BattleResultDropList.Length; i++)
             {
-                if (temp8[i] > 0)
+                if (DropPubList[i] > 0)
                 {
                     PlayerInfo.GameUI.BattleUIObj.BattleResultDropList[i].PubPanel.SetActive(true);
-                    PlayerInfo.GameUI.BattleUIObj.BattleResultDropList[i].PubNumText.text = temp8[i].ToString();
+                    PlayerInfo.GameUI.BattleUIObj.BattleResultDropList[i].PubNumText.text = DropPubList[i].ToString();
                 }
                 else
                 {
                     PlayerInfo.GameUI.BattleUIObj.BattleResultDropList[i].PubPanel.SetActive(false);
                 }
             }
-            for (int i = 0; i < temp12.Length; i++)
+            for (int i = 0; i < DropEquipList.Length; i++)
             {
-                if (temp12[i].EquipID != -1)
+                if (DropEquipList[i].EquipID != -1)
                 {
-                    temp12[i].GetEquip(temp12[i]);
+                    DropEquipList[i].GetEquip(DropEquipList[i]);
                     PlayerInfo.GameUI.BattleUIObj.BattleResultDropEquipList[i].EquipItemPanel.SetActive(true);
-                    PlayerInfo.GameUI.BattleUIObj.BattleResultDropEquipList[i].ResetEquipUI(PlayerInfo.GameUI.BattleUIObj.BattleResultDropEquipList[i], temp12[i]);
+                    PlayerInfo.GameUI.BattleUIObj.BattleResultDropEquipList[i].ResetEquipUI(PlayerInfo.GameUI.BattleUIObj.BattleResultDropEquipList[i], DropEquipList[i]);
                     //任务
                     for (int i2 = 0; i2 < PlayerInfo.TaskList.Count; i2++)//任务获得装备
                     {
-                        int type = ((TaskVaule)PlayerInfo.TaskList[i2]).TaskNeedType;
-                        switch (type)
+                        switch (((TaskVaule)PlayerInfo.TaskList[i2]).TaskNeedType)
                         {
                             case 7://获得装备
-                                if (temp12[i].EquipType == ((TaskVaule)PlayerInfo.TaskList[i2]).TaskNeedVaule1)
+                                if (DropEquipList[i].EquipType == ((TaskVaule)PlayerInfo.TaskList[i2]).TaskNeedVaule1)
                                 {
                                     Debug.Log("掉落装备数量：" + i);
                                     ((TaskVaule)PlayerInfo.TaskList[i2]).TaskChangeNum(((TaskVaule)PlayerInfo.TaskList[i2]), 1,0);
@@ -852,7 +847,7 @@ public class BattleUI : MonoBehaviour {
             {
                 PlayerInfo.GameUI.BattleUIObj.BattleResultDropList[i].PubPanel.SetActive(false);
             }
-            for (int i = 0; i < temp12.Length; i++)
+            for (int i = 0; i < DropEquipList.Length; i++)
             {
                 PlayerInfo.GameUI.BattleUIObj.BattleResultDropEquipList[i].EquipItemPanel.SetActive(false);
             }

@@ -38,14 +38,14 @@ public class RewardUI : MonoBehaviour
         
     }
 
-    public void ResetRewardUI(int[] ItemList)
+    public void ResetRewardUI(int[] RewardList)
     {
-        for (int i = 0; i < ItemList.Length; i++)
+        for (int i = 0; i < RewardList.Length; i++)
         { 
-                if(ItemList[i] > 0)
+                if(RewardList[i] > 0)
             {
                 PlayerInfo.GameUI.RewardUIPanel.ItemList[i].PubPanel.SetActive(true);
-                PlayerInfo.GameUI.RewardUIPanel.ItemList[i].PubNumText.text = ItemList[i].ToString();
+                PlayerInfo.GameUI.RewardUIPanel.ItemList[i].PubNumText.text = RewardList[i].ToString();
                 
             }else
                 {

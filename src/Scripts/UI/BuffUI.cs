@@ -17,7 +17,7 @@ public class BuffUI : MonoBehaviour {
     {
         BuffUI BuffUIObj = new BuffUI();
 
-        BuffUIObj.BuffUIlPanel = GameObject.Instantiate(Resources.Load<GameObject>("Prefarbs/SkillPanel")) as GameObject;
+        BuffUIObj.BuffUIlPanel = GameObject.Instantiate(Resources.Load<GameObject>("Prefarbs/SkillPanel"));
         BuffUIObj.BuffImage = BuffUIObj.BuffUIlPanel.transform.Find("SkillImage").GetComponent<Image>();
         BuffUIObj.BuffName = BuffUIObj.BuffUIlPanel.transform.Find("SkillName").GetComponent<Text>();
         BuffUIObj.BuffUIlPanel.transform.Find("SkillName").gameObject.SetActive(false);

@@ -97,7 +97,7 @@ public class Skill  {
     public float skill1(Skill SkillObj)
     {
         float Power = 1.0f;//倍率
-        Power = (float)SkillObj.SkillVaule1 /1000.0f;
+        Power = SkillObj.SkillVaule1 /1000.0f;
         return Power;
     }
 

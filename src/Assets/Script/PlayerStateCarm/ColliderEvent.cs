@@ -4,12 +4,10 @@ public class ColliderEvent : MonoBehaviour
 {
     void OnTriggerEnter(Collider other)
     {
-        int UIDInt = 0;
         int UIDtarget = 0;
         if (this.transform.localPosition.x != 0)
         {
-            UIDInt = this.GetComponent<UGUIDrag>().UID;
-            PlayerInfo.SelectPubID = UIDInt;
+            PlayerInfo.SelectPubID = this.GetComponent<UGUIDrag>().UID;
             UIDtarget = other.GetComponent<UGUIDrag>().UID;
             if (UIDtarget >= 100 && UIDtarget < 500)
             {

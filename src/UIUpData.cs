@@ -68,7 +68,7 @@ public class UIUpData : MonoBehaviour
             if (PlayerInfo.TiLiTime <= 0f)
             {
                 PlayerInfo.TiliChange(1);
-                PlayerInfo.TiLiTime = 600f;
+                PlayerInfo.TiLiTime = PlayerInfo.TiLiCD;
                 PlayerInfo.GameUI.TiliImage.fillAmount = (float)PlayerInfo.NowTiLi / (float)PlayerInfo.MAXTiLi;
                 PlayerInfo.GameUI.TiliText.text = PlayerInfo.NowTiLi + "/" + PlayerInfo.MAXTiLi;
                 if (PlayerInfo.NowTiLi == PlayerInfo.MAXTiLi)
