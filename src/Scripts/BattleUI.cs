@@ -48,7 +48,7 @@ public class BattleUI : MonoBehaviour {
     GameObject _BattleResultPanel;
     Text _BattleResultText;
     GameObject _BattleResultDropListPanel;
-    PuItembUI[] _BattleResultDropList;
+    PubItemUI[] _BattleResultDropList;
     GameObject _BattleResultHerolListPanel;
     HeroHeadUI[] _BattleResultHerolList;
     EquipUI[] _BattleResultDropEquipList;
@@ -288,8 +288,8 @@ public class BattleUI : MonoBehaviour {
         temp.BattleResultDropListPanel = temp.BattleResultPanel.transform.Find("DropListPanel").gameObject;//战斗结束掉落panel
         temp.BattleResultHerolListPanel = temp.BattleResultPanel.transform.Find("HeroListPanel").gameObject;//战斗结束武将panel
 
-        temp.BattleResultDropList = new PuItembUI[12];
-        temp.BattleResultDropList[0] = new PuItembUI();
+        temp.BattleResultDropList = new PubItemUI[12];
+        temp.BattleResultDropList[0] = new PubItemUI();
         for (int i = 0; i < temp.BattleResultDropList.Length; i++)
         {
             temp.BattleResultDropList[i] = temp.BattleResultDropList[0].CreatPub();
@@ -1272,7 +1272,7 @@ public class BattleUI : MonoBehaviour {
         }
     }
 
-    public PuItembUI[] BattleResultDropList
+    public PubItemUI[] BattleResultDropList
     {
         get
         {

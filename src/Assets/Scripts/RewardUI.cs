@@ -4,7 +4,7 @@ public class RewardUI : MonoBehaviour
 {
     GameObject _RewardPanel;
     GameObject _ItemListPanel;
-    PuItembUI[] _ItemList;
+    PubItemUI[] _ItemList;
 
     public RewardUI CreatRewardUI()
     {
@@ -16,8 +16,8 @@ public class RewardUI : MonoBehaviour
 
         RewardUI.ItemListPanel = RewardUI.RewardPanel.transform.Find("DropListPanel").gameObject;
 
-        RewardUI.ItemList = new PuItembUI[12];
-        RewardUI.ItemList[0] = new PuItembUI();
+        RewardUI.ItemList = new PubItemUI[12];
+        RewardUI.ItemList[0] = new PubItemUI();
         for (int i = 0; i < RewardUI.ItemList.Length; i++)
         {
             RewardUI.ItemList[i] = RewardUI.ItemList[0].CreatPub();
@@ -70,7 +70,7 @@ public class RewardUI : MonoBehaviour
         set { _ItemListPanel = value; }
         get { return _ItemListPanel; }
     }
-    public PuItembUI[] ItemList
+    public PubItemUI[] ItemList
     {
         set { _ItemList = value; }
         get { return _ItemList; }

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 
 
-public class PuItembUI : MonoBehaviour
+public class PubItemUI : MonoBehaviour
 {
 
     GameObject _PubPanel;
@@ -15,21 +15,21 @@ public class PuItembUI : MonoBehaviour
     Text _PubNumText;
     
 
-    public PuItembUI() { }
-    public PuItembUI CreatPub()
+    public PubItemUI() { }
+    public PubItemUI CreatPub()
     {
-        PuItembUI PuItem = new PuItembUI();
-        PuItem.PubPanel = (GameObject)GameObject.Instantiate(Resources.Load("Prefarbs/PubItemImage", typeof(GameObject)));
+        PubItemUI PubItem = new PubItemUI();
+        PubItem.PubPanel = (GameObject)GameObject.Instantiate(Resources.Load("Prefarbs/PubItemImage", typeof(GameObject)));
 
-        PuItem.PubMovePanel = PuItem.PubPanel.transform.Find("MoveCanvas").gameObject;
-        PuItem.PubMovePanel.SetActive(false);
+        PubItem.PubMovePanel = PubItem.PubPanel.transform.Find("MoveCanvas").gameObject;
+        PubItem.PubMovePanel.SetActive(false);
 
-        PuItem.PubImage = PuItem.PubPanel.transform.Find("ItemImage").GetComponent<Image>();
-        PuItem.PubTypeText = PuItem.PubPanel.transform.Find("TypeText").GetComponent<Text>();
-        PuItem.PubNameText = PuItem.PubPanel.transform.Find("NameText").GetComponent<Text>();
-        PuItem.PubNumText = PuItem.PubPanel.transform.Find("NumText").GetComponent<Text>();
+        PubItem.PubImage = PubItem.PubPanel.transform.Find("ItemImage").GetComponent<Image>();
+        PubItem.PubTypeText = PubItem.PubPanel.transform.Find("TypeText").GetComponent<Text>();
+        PubItem.PubNameText = PubItem.PubPanel.transform.Find("NameText").GetComponent<Text>();
+        PubItem.PubNumText = PubItem.PubPanel.transform.Find("NumText").GetComponent<Text>();
 
-        return PuItem;
+        return PubItem;
     }
     public GameObject PubPanel
     {
