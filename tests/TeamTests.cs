@@ -1,4 +1,4 @@
-// Jobs 6-10: team, hero attributes, equipment, skills, levelling up. Every test starts a new game,
+// Team, hero attributes, equipment, skills, levelling up. Every test starts a new game,
 // takes the first hero (少年赵云, Lv1) and redeems code 3212A0 for 关羽 (Lv5); the bag is sorted by
 // level, so 关羽 is the first bag head and 赵云 the second.
 using System.IO;

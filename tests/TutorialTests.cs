@@ -1,4 +1,4 @@
-// Jobs 2, 3, 21 and 22: the tutorial, the first hero, messages, save and load.
+// The tutorial, the first hero, messages, save and load.
 using System;
 using System.IO;
 using System.Linq;

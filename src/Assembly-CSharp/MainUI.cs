@@ -57,7 +57,6 @@ public class MainUI : MonoBehaviour
 				PlayerInfo.GameUI.LostItemNumList[j].text = itemNum.ToString();
 			}
 			Hero hero = new Hero();
-			int heroCount = 0;
 			int rollNum = 1;
 			rollNum = PlayerInfo.RandomNum.Random(0, 10000);
 			if (rollNum <= 100)
@@ -76,8 +75,7 @@ public class MainUI : MonoBehaviour
 			{
 				rollNum = freeSlotCount;
 			}
-			heroCount = rollNum;
-			for (int k = 0; k < heroCount; k++)
+			for (int k = 0; k < rollNum; k++)
 			{
 				int heroID = this.GetPubHeroID(PubID);
 				int heroLevel = 1;
@@ -162,7 +160,6 @@ public class MainUI : MonoBehaviour
 	public int GetPubHeroID(int PubID)
 	{
 		PlayerInfo.AotuSound.AotuSound(2);
-		int heroID = -1;
 		int specialItemFlag = -1;
 		for (int i = 0; i < PlayerInfo.PubVauleList[PubID].PubItem.Length; i++)
 		{
@@ -252,11 +249,9 @@ public class MainUI : MonoBehaviour
 			{
 				UnityEngine.Debug.Log("报错了，这里出现了错误！！！！！！！！！！！！！！，没有谁是最大的！");
 			}
-			heroID = this.GetHeroID(maxIndex + 1, scores[maxIndex]);
-			return heroID;
+			return this.GetHeroID(maxIndex + 1, scores[maxIndex]);
 		}
-		heroID = this.GetHeroID(6, 1);
-		return heroID;
+		return this.GetHeroID(6, 1);
 	}
 
 	public int GetHeroID(int Type, int Score)
@@ -435,15 +430,13 @@ public class MainUI : MonoBehaviour
 			}
 			else
 			{
-				Hero hero = new Hero();
-				PlayerInfo.GameUI.ResetHeroHeadPanel(0, 0, 0, hero, -1, PlayerInfo.GameUI.MainTeamHeroHead[i]);
+				PlayerInfo.GameUI.ResetHeroHeadPanel(0, 0, 0, new Hero(), -1, PlayerInfo.GameUI.MainTeamHeroHead[i]);
 			}
 		}
 		PlayerInfo.GameUI.MainCombatPowerText.text = "战斗力：" + combatPower;
 		for (int i = 0; i < PlayerInfo.TaskList.Count; i++)
 		{
-			int taskNeedType = ((TaskVaule)PlayerInfo.TaskList[i]).TaskNeedType;
-			if (taskNeedType == 5)
+			if (((TaskVaule)PlayerInfo.TaskList[i]).TaskNeedType == 5)
 			{
 				((TaskVaule)PlayerInfo.TaskList[i]).TaskChangeNum((TaskVaule)PlayerInfo.TaskList[i], 0, combatPower);
 			}
@@ -776,18 +769,18 @@ public class MainUI : MonoBehaviour
 	public void TestTquip()
 	{
 		int equipID = 0;
-		int levelID = 0;
-		int suitID = 0;
+		int equipType = 0;
+		int quality = 0;
 		for (int i = 0; i < 10; i++)
 		{
 			equipID = PlayerInfo.RandomNum.Random(1, ReadXml.EquipATKID.Length - 1);
-			levelID = PlayerInfo.RandomNum.Random(1, 2);
-			suitID = PlayerInfo.RandomNum.Random(0, 3);
+			equipType = PlayerInfo.RandomNum.Random(1, 2);
+			quality = PlayerInfo.RandomNum.Random(0, 3);
 			for (int j = 0; j < PlayerInfo.PlayerEquipBagList.Length; j++)
 			{
 				if (PlayerInfo.PlayerEquipBagList[j].EquipID == -1)
 				{
-					PlayerInfo.PlayerEquipBagList[j] = PlayerInfo.PlayerEquipBagList[j].CreatEquip(equipID, levelID, suitID);
+					PlayerInfo.PlayerEquipBagList[j] = PlayerInfo.PlayerEquipBagList[j].CreatEquip(equipID, equipType, quality);
 					PlayerInfo.PlayerEquipBagList[j].EquipUID = PlayerInfo.HeroSumNum;
 					PlayerInfo.HeroSumNum++;
 					break;
@@ -865,8 +858,7 @@ public class MainUI : MonoBehaviour
 		PlayerInfo.SelectEquipID = -1;
 		for (int i = 0; i < PlayerInfo.TaskList.Count; i++)
 		{
-			int taskNeedType = ((TaskVaule)PlayerInfo.TaskList[i]).TaskNeedType;
-			if (taskNeedType == 6)
+			if (((TaskVaule)PlayerInfo.TaskList[i]).TaskNeedType == 6)
 			{
 				((TaskVaule)PlayerInfo.TaskList[i]).TaskChangeNum((TaskVaule)PlayerInfo.TaskList[i], 1, 0);
 			}
@@ -931,13 +923,13 @@ public class MainUI : MonoBehaviour
 		{
 			if (ReadXml.HeroLevelID[i] == B.HeroLevel)
 			{
-				exp = (int)((float)ReadXml.HeroLevelLostExp[i] * restraintRate * (float)teamRate * (float)sameHeroRate);
+				exp = (int)(ReadXml.HeroLevelLostExp[i] * restraintRate * teamRate * sameHeroRate);
 				UnityEngine.Debug.Log(string.Concat(new object[]
 				{
 					B.HeroName,
 					B.HeroLevel,
 					"奖励经验值:",
-					(int)((float)ReadXml.HeroLevelLostExp[i] * restraintRate * (float)teamRate * (float)sameHeroRate)
+					(int)(ReadXml.HeroLevelLostExp[i] * restraintRate * teamRate * sameHeroRate)
 				}));
 			}
 		}

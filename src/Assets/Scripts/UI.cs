@@ -2318,7 +2318,7 @@ public class UI : MonoBehaviour{
         UIOBj.ErrorPanel.SetActive(false);
 
         UIOBj.SkillTipsUIPanel = new SkillTipsUI();
-        UIOBj.SkillTipsUIPanel = UIOBj.SkillTipsUIPanel.CreateSkillUI();
+        UIOBj.SkillTipsUIPanel = UIOBj.SkillTipsUIPanel.CreateSkillTipsUI();
         UIOBj.SkillTipsUIPanel.SKillTipsPanel.transform.parent = GameObject.Find("Canvas").transform;
         UIOBj.SkillTipsUIPanel.SKillTipsPanel.transform.localScale = new Vector3(1, 1, 1);
         UIOBj.SkillTipsUIPanel.SKillTipsPanel.transform.localPosition = new Vector3(0, 0, 0);
@@ -2487,8 +2487,8 @@ public class UI : MonoBehaviour{
         UIOBj.EquipListHeroName = new Text[15];
         UIOBj.EquipListRecoverState = new GameObject[15];
         UIOBj.EquipPosList = new Vector3[15];
-        int whri = 0;
-        int whrj = 0;
+        int EquipNumX = 0;
+        int EquipNumY = 0;
         for (int i = 0; i < UIOBj.EquipList.Length; i++)
         {
             UIOBj.EquipList[i] = Object.Instantiate(Resources.Load("Prefarbs/EquipItemPanel", typeof(GameObject)) as GameObject);
@@ -2504,13 +2504,13 @@ public class UI : MonoBehaviour{
             UIOBj.EquipListRecoverState[i].SetActive(false);
             UIOBj.EquipList[i].transform.parent = UIOBj.EquipListPanel.transform.Find("EquipListPanel").transform;
             UIOBj.EquipList[i].transform.localScale = new Vector3(0.6f, 0.6f, 0.6f);
-            UIOBj.EquipList[i].transform.localPosition = new Vector3(-175 + whri * 90, 80 + whrj * (-75), 0);
+            UIOBj.EquipList[i].transform.localPosition = new Vector3(-175 + EquipNumX * 90, 80 + EquipNumY * (-75), 0);
             UIOBj.EquipPosList[i] = UIOBj.EquipList[i].transform.localPosition;
-            whri++;
-            if (whri == 5)
+            EquipNumX++;
+            if (EquipNumX == 5)
             {
-                whri = 0;
-                whrj++;
+                EquipNumX = 0;
+                EquipNumY++;
 
             }
 
@@ -2705,21 +2705,21 @@ public class UI : MonoBehaviour{
 
         UIObj.BagHeroHead = new HeroHeadUI[15];
         UIObj.BagHeroHead[0] = new HeroHeadUI();
-        int whrA = 0;
-        int whrB = 0;
+        int HeroNumX = 0;
+        int HeroNumY = 0;
         UIObj.BagHeroPage = UIObj.TeamPanel.transform.Find("HeroListPanel/PageText").GetComponent<Text>();
         for (int i = 0; i < UIObj.BagHeroHead.Length; i++)
         {
             UIObj.BagHeroHead[i] = UIObj.BagHeroHead[0].CreatHeroHeadUI();
             UIObj.BagHeroHead[i].HeorHeadPanel.transform.parent = UIObj.HeroListPanel.transform;
             UIObj.BagHeroHead[i].HeorHeadPanel.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
-            UIObj.BagHeroHead[i].HeorHeadPanel.transform.localPosition = new Vector3(-200 + whrA * 100, 100 - whrB * 100, 0);
+            UIObj.BagHeroHead[i].HeorHeadPanel.transform.localPosition = new Vector3(-200 + HeroNumX * 100, 100 - HeroNumY * 100, 0);
             UIObj.BagHeroHead[i].HeorHeadPanel.GetComponent<Toggle>().group = UIObj.HeroListPanel.GetComponent<ToggleGroup>();
-            whrA++;
-            if (whrA == 5)
+            HeroNumX++;
+            if (HeroNumX == 5)
             {
-                whrB++;
-                whrA = 0;
+                HeroNumY++;
+                HeroNumX = 0;
             }
         }
 
@@ -3283,9 +3283,9 @@ public class UI : MonoBehaviour{
             PlayerInfo.GameUI.EquipTipsVaule.text = PlayerInfo.PlayerEquipBagList[PlayerInfo.NowSelectEquip].EquipAttributeVaule.ToString();
             PlayerInfo.GameUI.EquipTipsText.text = PlayerInfo.PlayerEquipBagList[PlayerInfo.NowSelectEquip].EquipTipsString[0] + "\n" + PlayerInfo.PlayerEquipBagList[PlayerInfo.NowSelectEquip].EquipTipsString[1] + "\n" + PlayerInfo.PlayerEquipBagList[PlayerInfo.NowSelectEquip].EquipTipsString[2] + "\n";
 
-            float EquipVaule1 = (float)PlayerInfo.PlayerEquipBagList[PlayerInfo.NowSelectEquip].EquipOtheAttributeVaule[0];
-            float EquipVaule2 = (float)PlayerInfo.PlayerEquipBagList[PlayerInfo.NowSelectEquip].EquipOtheAttributeVaule[1];
-            float EquipVaule3 = (float)PlayerInfo.PlayerEquipBagList[PlayerInfo.NowSelectEquip].EquipOtheAttributeVaule[2];
+            float EquipVaule1 = PlayerInfo.PlayerEquipBagList[PlayerInfo.NowSelectEquip].EquipOtheAttributeVaule[0];
+            float EquipVaule2 = PlayerInfo.PlayerEquipBagList[PlayerInfo.NowSelectEquip].EquipOtheAttributeVaule[1];
+            float EquipVaule3 = PlayerInfo.PlayerEquipBagList[PlayerInfo.NowSelectEquip].EquipOtheAttributeVaule[2];
 
             EquipVaule1 = EquipVaule1 / 100;
             EquipVaule2 = EquipVaule2 / 100;
@@ -3400,8 +3400,7 @@ public class UI : MonoBehaviour{
                 Blue = 0.58823529411764705882352941176471f;
                 break;
         }
-        Color Color = new Color(Red, Green, Blue, 1);
-        return Color;
+        return new Color(Red, Green, Blue, 1);
 
     }
     public void ReSetNowEquip()
@@ -3547,7 +3546,7 @@ public class UI : MonoBehaviour{
     }
     public void ResetEquipBag()
     {
-        EquipVaule un = new EquipVaule();
+        EquipVaule TempEquip = new EquipVaule();
         PlayerInfo.EquipVauleTemp = PlayerInfo.PlayerEquipBagList;
         for (int i = 0; i < PlayerInfo.PlayerEquipBagList.Length; i++)
         {
@@ -3557,9 +3556,9 @@ public class UI : MonoBehaviour{
                 {
                     if (PlayerInfo.PlayerEquipBagList[i].EquipAttributeVaule < PlayerInfo.PlayerEquipBagList[i + 1].EquipAttributeVaule)
                     {
-                        un = PlayerInfo.PlayerEquipBagList[i];
+                        TempEquip = PlayerInfo.PlayerEquipBagList[i];
                         PlayerInfo.PlayerEquipBagList[i] = PlayerInfo.PlayerEquipBagList[i + 1];
-                        PlayerInfo.PlayerEquipBagList[i + 1] = un;
+                        PlayerInfo.PlayerEquipBagList[i + 1] = TempEquip;
                         i = -1;
                     }
                 }
@@ -3567,9 +3566,9 @@ public class UI : MonoBehaviour{
                 {
                     if (PlayerInfo.PlayerEquipBagList[i + 1].EquipID != -1)
                     {
-                        un = PlayerInfo.PlayerEquipBagList[i];
+                        TempEquip = PlayerInfo.PlayerEquipBagList[i];
                         PlayerInfo.PlayerEquipBagList[i] = PlayerInfo.PlayerEquipBagList[i + 1];
-                        PlayerInfo.PlayerEquipBagList[i + 1] = un;
+                        PlayerInfo.PlayerEquipBagList[i + 1] = TempEquip;
                         i = -1;
                     }
                 }
@@ -3691,8 +3690,7 @@ public class UI : MonoBehaviour{
 
             for (int k = 0; k < PlayerInfo.TaskList.Count; k++)
             {
-                int TaskNeedType = ((TaskVaule)PlayerInfo.TaskList[k]).TaskNeedType;
-                if (TaskNeedType == 5)
+                if (((TaskVaule)PlayerInfo.TaskList[k]).TaskNeedType == 5)
                 {
                     ((TaskVaule)PlayerInfo.TaskList[k]).TaskChangeNum((TaskVaule)PlayerInfo.TaskList[k], 0, CombatPowerTemp);
                 }
@@ -3702,7 +3700,7 @@ public class UI : MonoBehaviour{
     }
     public void ReSetBagHero()
     {
-        Hero unknow = new Hero();
+        Hero TempHero = new Hero();
 
         for (int j = 0; j < 2; j++)
         {
@@ -3714,9 +3712,9 @@ public class UI : MonoBehaviour{
                     {
                         if (PlayerInfo.PlayerHeroList[i].HeroLevel < PlayerInfo.PlayerHeroList[i + 1].HeroLevel)
                         {
-                            unknow = PlayerInfo.PlayerHeroList[i];
+                            TempHero = PlayerInfo.PlayerHeroList[i];
                             PlayerInfo.PlayerHeroList[i] = PlayerInfo.PlayerHeroList[i + 1];
-                            PlayerInfo.PlayerHeroList[i + 1] = unknow;
+                            PlayerInfo.PlayerHeroList[i + 1] = TempHero;
                             i = -1;
                         }
 
@@ -3726,9 +3724,9 @@ public class UI : MonoBehaviour{
                     {
                         if (PlayerInfo.PlayerHeroList[i + 1].HeroID != -1)
                         {
-                            unknow = PlayerInfo.PlayerHeroList[i];
+                            TempHero = PlayerInfo.PlayerHeroList[i];
                             PlayerInfo.PlayerHeroList[i] = PlayerInfo.PlayerHeroList[i + 1];
-                            PlayerInfo.PlayerHeroList[i + 1] = unknow;
+                            PlayerInfo.PlayerHeroList[i + 1] = TempHero;
                             i = -1;
                         }
                     }

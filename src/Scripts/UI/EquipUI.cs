@@ -20,7 +20,7 @@ public class EquipUI : MonoBehaviour {
     public EquipUI CreatEquipUI()
     {
         EquipUI EquipUIObj = new EquipUI();
-        EquipUIObj.EquipItemPanel = GameObject.Instantiate(Resources.Load<GameObject>("Prefarbs/EquipItemPanel")) as GameObject;
+        EquipUIObj.EquipItemPanel = GameObject.Instantiate(Resources.Load<GameObject>("Prefarbs/EquipItemPanel"));
         EquipUIObj.EquipStateImage = EquipUIObj.EquipItemPanel.transform.Find("EquipStateImage").gameObject;
         EquipUIObj.EquipTypeImage = EquipUIObj.EquipItemPanel.transform.Find("EquipTypeImage").GetComponent<Image>();
         EquipUIObj.EquipStateImage.SetActive(false);
@@ -101,8 +101,7 @@ public class EquipUI : MonoBehaviour {
                 B = 150f / 255f;
                 break;
         }
-        Color LevelColor = new Color(R, G, B, 1);
-        return LevelColor;
+        return new Color(R, G, B, 1);
     }
 
     public string GetEquipType(int EquipType)

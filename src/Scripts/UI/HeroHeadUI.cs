@@ -23,7 +23,7 @@ public class HeroHeadUI : MonoBehaviour {
     public HeroHeadUI CreatHeroHeadUI()
     {
         HeroHeadUI HeroHeadUIObj = new HeroHeadUI();
-        HeroHeadUIObj.HeorHeadPanel = GameObject.Instantiate(Resources.Load<GameObject>("Prefarbs/HeroHeadPanel")) as GameObject;
+        HeroHeadUIObj.HeorHeadPanel = GameObject.Instantiate(Resources.Load<GameObject>("Prefarbs/HeroHeadPanel"));
         HeroHeadUIObj.HeroHPPanel = HeroHeadUIObj.HeorHeadPanel.transform.Find("HPPanel").gameObject;
         HeroHeadUIObj.HeroHPImage = HeroHeadUIObj.HeorHeadPanel.transform.Find("HPPanel/HPImage").gameObject.GetComponent<Image>();
         HeroHeadUIObj.HeroHPPanel.SetActive(false);

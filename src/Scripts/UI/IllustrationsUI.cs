@@ -8,7 +8,7 @@ public class IllustrationsUI : MonoBehaviour {
     private GameObject _IllustrationsListPanel;
     private HeroHeadUI[] _IllustrationsHeroHeadList;
     private Text _IllustrationsPugNum;
-    private int _PubNum;
+    private int _PageNum;
     private Hero[] _HeroList;
     
     
@@ -24,7 +24,7 @@ public class IllustrationsUI : MonoBehaviour {
     public IllustrationsUI CreatIllustartionsUI()
     {
         IllustrationsUI IllustrationsUIObj = new IllustrationsUI();
-        IllustrationsUIObj.IllustrationsPanel = GameObject.Instantiate(Resources.Load<GameObject>("Prefarbs/IllustrationsPanel")) as GameObject;
+        IllustrationsUIObj.IllustrationsPanel = GameObject.Instantiate(Resources.Load<GameObject>("Prefarbs/IllustrationsPanel"));
         IllustrationsUIObj.IllustrationsPanel.transform.parent = GameObject.Find("Canvas").transform;
         IllustrationsUIObj.IllustrationsPanel.transform.localScale = new Vector3(1, 1, 1);
         IllustrationsUIObj.IllustrationsPanel.transform.localPosition = new Vector3(0, 0, 0);
@@ -60,15 +60,15 @@ public class IllustrationsUI : MonoBehaviour {
     {
         for (int i = 0; i < PlayerInfo.GameUI.IllustrationsUIObj.IllustrationsHeroHeadList.Length; i++)
         {
-            bool HaveHero = i + PlayerInfo.GameUI.IllustrationsUIObj.PubNum * 16 < PlayerInfo.GameUI.IllustrationsUIObj.HeroList.Length;
+            bool HaveHero = i + PlayerInfo.GameUI.IllustrationsUIObj.PageNum * 16 < PlayerInfo.GameUI.IllustrationsUIObj.HeroList.Length;
             PlayerInfo.GameUI.IllustrationsUIObj.IllustrationsHeroHeadList[i].HeorHeadPanel.SetActive(HaveHero);
             if (HaveHero)
             {
                 PlayerInfo.GameUI.ResetHeroHeadPanel(1, 0, 0, PlayerInfo.GameUI.IllustrationsUIObj.HeroList[i + PlayerInfo.GameUI.IllustrationsUIObj
-                    .PubNum * 16], -1, PlayerInfo.GameUI.IllustrationsUIObj.IllustrationsHeroHeadList[i]);
+                    .PageNum * 16], -1, PlayerInfo.GameUI.IllustrationsUIObj.IllustrationsHeroHeadList[i]);
             }
         }
-        PlayerInfo.GameUI.IllustrationsUIObj.IllustrationsPugNum.text = (PlayerInfo.GameUI.IllustrationsUIObj.PubNum + 1) + "/"
+        PlayerInfo.GameUI.IllustrationsUIObj.IllustrationsPugNum.text = (PlayerInfo.GameUI.IllustrationsUIObj.PageNum + 1) + "/"
             + (PlayerInfo.GameUI.IllustrationsUIObj.HeroList.Length + 15) / 16;
     }
 
@@ -78,10 +78,10 @@ public class IllustrationsUI : MonoBehaviour {
     public void LeftButton()
     {
         PlayerInfo.AotuSound.AotuSound(1);
-        PlayerInfo.GameUI.IllustrationsUIObj.PubNum--;
-        if (PlayerInfo.GameUI.IllustrationsUIObj.PubNum < 0)
+        PlayerInfo.GameUI.IllustrationsUIObj.PageNum--;
+        if (PlayerInfo.GameUI.IllustrationsUIObj.PageNum < 0)
         {
-            PlayerInfo.GameUI.IllustrationsUIObj.PubNum = (PlayerInfo.GameUI.IllustrationsUIObj.HeroList.Length + 15) / 16 - 1;
+            PlayerInfo.GameUI.IllustrationsUIObj.PageNum = (PlayerInfo.GameUI.IllustrationsUIObj.HeroList.Length + 15) / 16 - 1;
         }
         ResetIllustrations();
     }
@@ -92,10 +92,10 @@ public class IllustrationsUI : MonoBehaviour {
     public void RightButton()
     {
         PlayerInfo.AotuSound.AotuSound(1);
-        PlayerInfo.GameUI.IllustrationsUIObj.PubNum++;
-        if (PlayerInfo.GameUI.IllustrationsUIObj.PubNum >= (PlayerInfo.GameUI.IllustrationsUIObj.HeroList.Length + 15) / 16)
+        PlayerInfo.GameUI.IllustrationsUIObj.PageNum++;
+        if (PlayerInfo.GameUI.IllustrationsUIObj.PageNum >= (PlayerInfo.GameUI.IllustrationsUIObj.HeroList.Length + 15) / 16)
         {
-            PlayerInfo.GameUI.IllustrationsUIObj.PubNum = 0;
+            PlayerInfo.GameUI.IllustrationsUIObj.PageNum = 0;
         }
         ResetIllustrations();
     }
@@ -155,16 +155,16 @@ public class IllustrationsUI : MonoBehaviour {
         }
     }
 
-    public int PubNum
+    public int PageNum
     {
         get
         {
-            return _PubNum;
+            return _PageNum;
         }
 
         set
         {
-            _PubNum = value;
+            _PageNum = value;
         }
     }
 

@@ -58,8 +58,7 @@ public class EquipButton : MonoBehaviour
                             {
                                 if (PlayerInfo.PlayerHeroList[j].EquipListBagID[k].EquipUID == PlayerInfo.PlayerEquipBagList[i].EquipUID)
                                 {
-                                    EquipVaule equipvaule = new EquipVaule();
-                                    PlayerInfo.PlayerHeroList[j].EquipListBagID[k] = equipvaule;
+                                    PlayerInfo.PlayerHeroList[j].EquipListBagID[k] = new EquipVaule();
                                 }
                             }
                         }

@@ -13,7 +13,7 @@ public class SkillTipsUI : MonoBehaviour {
     private Image _SKillIcon;
 
     //创建技能说明Tips
-    public SkillTipsUI CreateSkillUI()
+    public SkillTipsUI CreateSkillTipsUI()
     {
         SkillTipsUI Temp = new SkillTipsUI();
         Temp.SKillTipsPanel = GameObject.Instantiate(Resources.Load("Prefarbs/SkillTips", typeof(GameObject)) as GameObject);

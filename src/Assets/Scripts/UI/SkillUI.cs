@@ -52,9 +52,7 @@ public class SkillUI : MonoBehaviour {
     //重置技能按钮 重置当前选择的技能
     public void ResetSkillButton()
     {
-        int NowSize = 1;
-        NowSize = PlayerInfo.PlayerHeroList[PlayerInfo.NowSelectHero].SkillList.Length;
-        TipsButton.OpenBuyTips(3, NowSize * 50, 0, 0, string.Empty);
+        TipsButton.OpenBuyTips(3, PlayerInfo.PlayerHeroList[PlayerInfo.NowSelectHero].SkillList.Length * 50, 0, 0, string.Empty);
     }
     public GameObject SkillPanel
     {

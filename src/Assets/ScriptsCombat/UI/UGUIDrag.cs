@@ -40,26 +40,26 @@ public class UGUIDrag:MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHa
             PlayerInfo.GameUI.MyPubMoveImageList[UID].transform.localPosition = new Vector3(0, 0, 0);
             if (PlayerInfo.SelectDeskPubID != -1 && PlayerInfo.SelectPubID != -1)
             {
-                int UnLockLevel = 10000;
+                int NeedNum = 10000;
                 switch (PlayerInfo.NowPubLevel)
                 {
                     case 1:
-                        UnLockLevel = 3;
+                        NeedNum = 3;
                         break;
                     default:
-                        UnLockLevel = PlayerInfo.NowPubLevel * 5;
+                        NeedNum = PlayerInfo.NowPubLevel * 5;
                         break;
                 }
-                if (PlayerInfo.PubListNum[PlayerInfo.SelectPubID] >= UnLockLevel)
+                if (PlayerInfo.PubListNum[PlayerInfo.SelectPubID] >= NeedNum)
                 {
                     if (PlayerInfo.NowPubLevel <= PlayerInfo.PubLevel)
                     {
-                        PlayerInfo.GameUI.SetDeskItem(PlayerInfo.SelectDeskPubID, PlayerInfo.SelectPubID, UnLockLevel);
+                        PlayerInfo.GameUI.SetDeskItem(PlayerInfo.SelectDeskPubID, PlayerInfo.SelectPubID, NeedNum);
                     }
                 }
                 else
                 {
-                    TipsButton.OpenError(3, UnLockLevel,string.Empty);
+                    TipsButton.OpenError(3, NeedNum,string.Empty);
                 }
 
             }
@@ -292,12 +292,11 @@ public class UGUIDrag:MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHa
         }
         PlayerInfo.GameUI.ResetHeroLevelPanel();
         }
-    public void SetEquip(int EquipID, GameObject EquipObj, int EquipPointID)
+    public void SetEquip(int EquipBagID, GameObject EquipObj, int EquipPointID)
     {
-        int ID = EquipID;
-        if (ID >= 0)
+        if (EquipBagID >= 0)
         {
-            if (!PlayerInfo.PlayerHeroList[PlayerInfo.NowSelectHero].EquipListState[EquipPointID] || PlayerInfo.PlayerHeroList[PlayerInfo.NowSelectHero].EquipListType[EquipPointID] != 3 && PlayerInfo.PlayerHeroList[PlayerInfo.NowSelectHero].EquipListType[EquipPointID] != PlayerInfo.PlayerEquipBagList[ID].EquipType)
+            if (!PlayerInfo.PlayerHeroList[PlayerInfo.NowSelectHero].EquipListState[EquipPointID] || PlayerInfo.PlayerHeroList[PlayerInfo.NowSelectHero].EquipListType[EquipPointID] != 3 && PlayerInfo.PlayerHeroList[PlayerInfo.NowSelectHero].EquipListType[EquipPointID] != PlayerInfo.PlayerEquipBagList[EquipBagID].EquipType)
             {
                 PlayerInfo.SelectEquipID = -1;
                 return;
@@ -315,19 +314,18 @@ public class UGUIDrag:MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHa
                 {
                     for (int j = 0; j < PlayerInfo.PlayerHeroList[i].EquipListBagID.Length; j++)
                     {
-                        Debug.Log("背包的UID：" + PlayerInfo.PlayerHeroList[i].EquipListBagID[j].EquipUID + "||目标装备的UID:" + PlayerInfo.PlayerEquipBagList[ID].EquipUID);
-                        if (PlayerInfo.PlayerHeroList[i].EquipListBagID[j].EquipUID == PlayerInfo.PlayerEquipBagList[ID].EquipUID)
+                        Debug.Log("背包的UID：" + PlayerInfo.PlayerHeroList[i].EquipListBagID[j].EquipUID + "||目标装备的UID:" + PlayerInfo.PlayerEquipBagList[EquipBagID].EquipUID);
+                        if (PlayerInfo.PlayerHeroList[i].EquipListBagID[j].EquipUID == PlayerInfo.PlayerEquipBagList[EquipBagID].EquipUID)
                         {
                             PlayerInfo.PlayerHeroList[i].EquipListBagID[j].EquipHeroID = -1;
-                            EquipVaule TempEquipValue = new EquipVaule();
-                            PlayerInfo.PlayerHeroList[i].EquipListBagID[j] = TempEquipValue;
+                            PlayerInfo.PlayerHeroList[i].EquipListBagID[j] = new EquipVaule();
                         }
                     }
                 }
             }
 
-            PlayerInfo.PlayerHeroList[PlayerInfo.NowSelectHero].EquipListBagID[EquipPointID] = PlayerInfo.PlayerEquipBagList[ID];
-            PlayerInfo.PlayerEquipBagList[ID].EquipHeroID = PlayerInfo.PlayerHeroList[PlayerInfo.NowSelectHero].HeroUID;
+            PlayerInfo.PlayerHeroList[PlayerInfo.NowSelectHero].EquipListBagID[EquipPointID] = PlayerInfo.PlayerEquipBagList[EquipBagID];
+            PlayerInfo.PlayerEquipBagList[EquipBagID].EquipHeroID = PlayerInfo.PlayerHeroList[PlayerInfo.NowSelectHero].HeroUID;
             PlayerInfo.PlayerHeroList[PlayerInfo.NowSelectHero].ResetHeroBattleAttribute();
             PlayerInfo.GameUI.ReSetEquipBagePanel();
             PlayerInfo.SaveGame.SaveButton();
