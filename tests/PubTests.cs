@@ -2,7 +2,7 @@ using System.IO;
 using System.Linq;
 using Xunit;
 
-// Jobs 4 and 5: load wine and brew, recruit. The tutorial, skipped past the first hero, gives
+// The pub: load wine and brew, recruit. The tutorial, skipped past the first hero, gives
 // 3 of each of the first five wines (one brew); those five wines always draw a water (水) hero.
 public class PubTests
 {

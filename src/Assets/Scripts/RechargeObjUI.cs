@@ -85,12 +85,10 @@ RechargeObjUI.RechargeObjPanel.transform.parent = PlayerInfo.GameUI.ShopOBJ.Shop
 
     public void ResetRechargeUI()
     {
-        int _DayNewNum = 0;
         PlayerInfo.DayNewNum = 0;
         ResetResetRechargeUI();
         ResetResetRechargeMonthUI();
-        _DayNewNum = ResetResetRechargDayUI();
-        PlayerInfo.DayNewNum = _DayNewNum;
+        PlayerInfo.DayNewNum = ResetResetRechargDayUI();
         if (PlayerInfo.DayNewNum + PlayerInfo.RechargeNewNum > 0)
         {
             PlayerInfo.GameUI.ShopNewMS.SetActive(true);

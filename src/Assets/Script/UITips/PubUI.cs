@@ -126,7 +126,7 @@ public class PubUI : MonoBehaviour {
                     NowMaxHaveNum = PlayerInfo.NowPubLevel * 5;
                     break;
             }
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < PlayerInfo.DeskPubState.Length; i++)
             {
                 int Index = PlayerInfo.RandomNum.Random(0, 11);
                 if (PlayerInfo.PubListNum[Index] >= NowMaxHaveNum)

@@ -7,7 +7,7 @@ public class ShopButton : MonoBehaviour
     public void ShopToggleButton()
     {
         PlayerInfo.AotuSound.AotuSound(1);
-        switch (this.GetComponent<ShopButton>().ButtonID)
+        switch (ButtonID)
         {
             case 1:
                 OpenRechargePanel();

@@ -139,26 +139,26 @@ public class TaskVaule : MonoBehaviour
         }
     }
 
-    public void ResetTaskVaule(int TaskID, TaskVaule TaskObj)
+    public void ResetTaskVaule(int TaskID, TaskVaule TaskVauleObj)
     {
-        TaskObj.TaskID = TaskID;//任务ID
+        TaskVauleObj.TaskID = TaskID;//任务ID
 
         for (int i = 0; i < ReadXml.TaskID.Length; i++)//筛选出当前ID的任务
         {
             if (TaskID == ReadXml.TaskID[i])//如果ID==当前任务ID
             {
-                TaskObj.TaskGroudID = ReadXml.TaskGroudID[i];//任务分类
-                TaskObj.TaskGroudLevel = ReadXml.TaskGroudLevel[i];//任务等级
-                TaskObj.TaskString = ReadXml.TaskString[i];//任务描述
-                TaskObj.TaskNeedType = ReadXml.TaskNeedType[i];//任务类型
-                TaskObj.TaskNeedVaule1 = ReadXml.TaskNeedVaule1[i];//任务需求人物参数
-                TaskObj.TaskNeedVaule2 = ReadXml.TaskNeedVaule2[i];//任务需求数量
-                TaskObj.TaskRewardID = ReadXml.TaskRewardID[i];//任务奖励ID
-                TaskObj.TaskNowVaule = 0;//当前完成数量
-                TaskObj.TaskString2 = ReadXml.TaskString2[i];
+                TaskVauleObj.TaskGroudID = ReadXml.TaskGroudID[i];//任务分类
+                TaskVauleObj.TaskGroudLevel = ReadXml.TaskGroudLevel[i];//任务等级
+                TaskVauleObj.TaskString = ReadXml.TaskString[i];//任务描述
+                TaskVauleObj.TaskNeedType = ReadXml.TaskNeedType[i];//任务类型
+                TaskVauleObj.TaskNeedVaule1 = ReadXml.TaskNeedVaule1[i];//任务需求人物参数
+                TaskVauleObj.TaskNeedVaule2 = ReadXml.TaskNeedVaule2[i];//任务需求数量
+                TaskVauleObj.TaskRewardID = ReadXml.TaskRewardID[i];//任务奖励ID
+                TaskVauleObj.TaskNowVaule = 0;//当前完成数量
+                TaskVauleObj.TaskString2 = ReadXml.TaskString2[i];
             }
         }
-        ResetTaskReward(TaskObj);
+        ResetTaskReward(TaskVauleObj);
 
         ResetTaskObjUI();//刷新任务界面
     }
